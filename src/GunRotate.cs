@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Currently has no behaviour.
+/// </summary>
+public class GunRotate : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	}
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; attaching it only adds an empty component.
+/// </summary>
+public class UnlockPlane : MonoBehaviour
+{
+	// Use this for initialization
+	void Start () 
+    {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+    {
+	    
+	}
+}
