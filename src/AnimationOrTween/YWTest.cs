@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using PCManager;
+using static PCManager;
 using System;
 
 public class YWTest : MonoBehaviour

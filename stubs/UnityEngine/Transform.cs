@@ -1,0 +1,344 @@
+// Stand-in for UnityEngine.Transform (plain engine stand-in; hierarchy and poses, no rendering).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public partial class Transform : Component, IEnumerable
+	{
+		internal Transform m_Parent;
+		internal List<Transform> m_Children = new List<Transform>();
+		internal Vector3 m_LocalPosition = Vector3.zero;
+		internal Quaternion m_LocalRotation = Quaternion.identity;
+		internal Vector3 m_LocalScale = Vector3.one;
+
+		internal Transform()
+		{
+		}
+
+		public Vector3 localPosition
+		{
+			get { return m_LocalPosition; }
+			set { m_LocalPosition = value; }
+		}
+
+		public Quaternion localRotation
+		{
+			get { return m_LocalRotation; }
+			set { m_LocalRotation = value; }
+		}
+
+		public Vector3 localScale
+		{
+			get { return m_LocalScale; }
+			set { m_LocalScale = value; }
+		}
+
+		public Vector3 localEulerAngles
+		{
+			get { return m_LocalRotation.eulerAngles; }
+			set { m_LocalRotation = Quaternion.Euler(value); }
+		}
+
+		public Vector3 position
+		{
+			get { return ReferenceEquals(m_Parent, null) ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition); }
+			set { m_LocalPosition = ReferenceEquals(m_Parent, null) ? value : m_Parent.InverseTransformPoint(value); }
+		}
+
+		public Quaternion rotation
+		{
+			get { return ReferenceEquals(m_Parent, null) ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
+			set { m_LocalRotation = ReferenceEquals(m_Parent, null) ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
+		}
+
+		public Vector3 eulerAngles
+		{
+			get { return rotation.eulerAngles; }
+			set { rotation = Quaternion.Euler(value); }
+		}
+
+		public Vector3 lossyScale
+		{
+			get { return ReferenceEquals(m_Parent, null) ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
+		}
+
+		public Vector3 forward
+		{
+			get { return rotation * Vector3.forward; }
+			set { rotation = Quaternion.LookRotation(value); }
+		}
+
+		public Vector3 right
+		{
+			get { return rotation * Vector3.right; }
+			set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
+		}
+
+		public Vector3 up
+		{
+			get { return rotation * Vector3.up; }
+			set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
+		}
+
+		public Transform parent
+		{
+			get { return m_Parent; }
+			set { SetParent(value, true); }
+		}
+
+		public void SetParent(Transform parent)
+		{
+			SetParent(parent, true);
+		}
+
+		public void SetParent(Transform newParent, bool worldPositionStays)
+		{
+			if (ReferenceEquals(newParent, m_Parent))
+				return;
+			for (Transform t = newParent; !ReferenceEquals(t, null); t = t.m_Parent)
+				if (ReferenceEquals(t, this))
+					return;
+			Vector3 pos = position;
+			Quaternion rot = rotation;
+			Vector3 scale = lossyScale;
+			if (!ReferenceEquals(m_Parent, null))
+				m_Parent.m_Children.Remove(this);
+			m_Parent = newParent;
+			if (!ReferenceEquals(newParent, null))
+				newParent.m_Children.Add(this);
+			if (worldPositionStays)
+			{
+				position = pos;
+				rotation = rot;
+				if (ReferenceEquals(newParent, null))
+					m_LocalScale = scale;
+				else
+				{
+					Vector3 ps = newParent.lossyScale;
+					m_LocalScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
+				}
+			}
+			if (IsAlive())
+				EngineHost.RefreshTree(this);
+		}
+
+		static float Div(float a, float b)
+		{
+			return b == 0f ? a : a / b;
+		}
+
+		public Transform root
+		{
+			get
+			{
+				Transform t = this;
+				while (!ReferenceEquals(t.m_Parent, null))
+					t = t.m_Parent;
+				return t;
+			}
+		}
+
+		public int childCount
+		{
+			get { return m_Children.Count; }
+		}
+
+		public Transform GetChild(int index)
+		{
+			return m_Children[index];
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return new List<Transform>(m_Children).GetEnumerator();
+		}
+
+		public void DetachChildren()
+		{
+			foreach (Transform c in m_Children.ToArray())
+				c.parent = null;
+		}
+
+		public bool IsChildOf(Transform parent)
+		{
+			for (Transform t = this; !ReferenceEquals(t, null); t = t.m_Parent)
+				if (ReferenceEquals(t, parent))
+					return true;
+			return false;
+		}
+
+		public Transform Find(string name)
+		{
+			if (name == null)
+				return null;
+			Transform t = this;
+			foreach (string part in name.Split('/'))
+			{
+				if (part.Length == 0)
+					continue;
+				Transform next = null;
+				foreach (Transform c in t.m_Children)
+					if (c.IsAlive() && c.name == part)
+					{
+						next = c;
+						break;
+					}
+				if (ReferenceEquals(next, null))
+					return null;
+				t = next;
+			}
+			return t;
+		}
+
+		[Obsolete("FindChild has been deprecated. Use Find instead.")]
+		public Transform FindChild(string name)
+		{
+			return Find(name);
+		}
+
+		public Vector3 TransformPoint(Vector3 position)
+		{
+			Vector3 p = m_LocalPosition + m_LocalRotation * Vector3.Scale(m_LocalScale, position);
+			return ReferenceEquals(m_Parent, null) ? p : m_Parent.TransformPoint(p);
+		}
+
+		public Vector3 TransformPoint(float x, float y, float z)
+		{
+			return TransformPoint(new Vector3(x, y, z));
+		}
+
+		public Vector3 InverseTransformPoint(Vector3 position)
+		{
+			Vector3 p = ReferenceEquals(m_Parent, null) ? position : m_Parent.InverseTransformPoint(position);
+			p = Quaternion.Inverse(m_LocalRotation) * (p - m_LocalPosition);
+			return new Vector3(Div(p.x, m_LocalScale.x), Div(p.y, m_LocalScale.y), Div(p.z, m_LocalScale.z));
+		}
+
+		public Vector3 InverseTransformPoint(float x, float y, float z)
+		{
+			return InverseTransformPoint(new Vector3(x, y, z));
+		}
+
+		public Vector3 TransformDirection(Vector3 direction)
+		{
+			return rotation * direction;
+		}
+
+		public Vector3 TransformDirection(float x, float y, float z)
+		{
+			return TransformDirection(new Vector3(x, y, z));
+		}
+
+		public Vector3 InverseTransformDirection(Vector3 direction)
+		{
+			return Quaternion.Inverse(rotation) * direction;
+		}
+
+		public Vector3 InverseTransformDirection(float x, float y, float z)
+		{
+			return InverseTransformDirection(new Vector3(x, y, z));
+		}
+
+		public void Translate(Vector3 translation)
+		{
+			Translate(translation, Space.Self);
+		}
+
+		public void Translate(Vector3 translation, Space relativeTo)
+		{
+			if (relativeTo == Space.World)
+				position += translation;
+			else
+				position += TransformDirection(translation);
+		}
+
+		public void Translate(float x, float y, float z)
+		{
+			Translate(new Vector3(x, y, z), Space.Self);
+		}
+
+		public void Translate(float x, float y, float z, Space relativeTo)
+		{
+			Translate(new Vector3(x, y, z), relativeTo);
+		}
+
+		public void Translate(Vector3 translation, Transform relativeTo)
+		{
+			if (relativeTo)
+				position += relativeTo.TransformDirection(translation);
+			else
+				position += translation;
+		}
+
+		public void Rotate(Vector3 eulerAngles)
+		{
+			Rotate(eulerAngles, Space.Self);
+		}
+
+		public void Rotate(Vector3 eulerAngles, Space relativeTo)
+		{
+			Quaternion q = Quaternion.Euler(eulerAngles);
+			if (relativeTo == Space.Self)
+				m_LocalRotation = m_LocalRotation * q;
+			else
+				rotation = q * rotation;
+		}
+
+		public void Rotate(float xAngle, float yAngle, float zAngle)
+		{
+			Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
+		}
+
+		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
+		{
+			Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
+		}
+
+		public void Rotate(Vector3 axis, float angle)
+		{
+			Rotate(axis, angle, Space.Self);
+		}
+
+		public void Rotate(Vector3 axis, float angle, Space relativeTo)
+		{
+			if (relativeTo == Space.Self)
+				m_LocalRotation = m_LocalRotation * Quaternion.AngleAxis(angle, axis);
+			else
+				rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+		}
+
+		public void RotateAround(Vector3 point, Vector3 axis, float angle)
+		{
+			Quaternion q = Quaternion.AngleAxis(angle, axis);
+			position = point + q * (position - point);
+			rotation = q * rotation;
+		}
+
+		public void LookAt(Transform target)
+		{
+			if (target)
+				LookAt(target.position, Vector3.up);
+		}
+
+		public void LookAt(Transform target, Vector3 worldUp)
+		{
+			if (target)
+				LookAt(target.position, worldUp);
+		}
+
+		public void LookAt(Vector3 worldPosition)
+		{
+			LookAt(worldPosition, Vector3.up);
+		}
+
+		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+		{
+			Vector3 dir = worldPosition - position;
+			if (dir.sqrMagnitude < 1e-12f)
+				return;
+			rotation = Quaternion.LookRotation(dir, worldUp);
+		}
+	}
+}
