@@ -278,6 +278,7 @@ public static class Commands
 		public int gold, diamonds, score, life, blood;
 		public string music;
 		public bool quit;
+		public int calls;
 
 		public static State Take()
 		{
@@ -289,6 +290,7 @@ public static class Commands
 			s.life = PCManager.life;
 			s.blood = PCManager.blood;
 			s.quit = EngineHost.QuitRequested;
+			s.calls = AndroidActivity.Calls.Count;
 			UIManager m = UIManager.UIManagerScript;
 			if (m != null)
 			{
@@ -390,6 +392,10 @@ public static class Commands
 			if (music != old.music)
 			{
 				sb.AppendLine("music " + old.music + " -> " + music);
+			}
+			for (int i = old.calls; i < calls && i < AndroidActivity.Calls.Count; i++)
+			{
+				sb.AppendLine("activity " + AndroidActivity.Calls[i]);
 			}
 			if (quit && !old.quit)
 			{

@@ -27,7 +27,7 @@ public static class Program
 					prefs = args[i];
 					break;
 				case "--menu":
-					if (++i >= args.Length || !Enum.TryParse<UIManager.UISTATE>(args[i], out first))
+					if (++i >= args.Length || !Enum.TryParse<UIManager.UISTATE>(args[i], true, out first))
 					{
 						return Usage("--menu needs a screen: " + string.Join(", ", Enum.GetNames(typeof(UIManager.UISTATE))));
 					}

@@ -51,6 +51,7 @@ public class MainMenu : MonoBehaviour {
 		for(int i = 0;i<anima.Length -1;++i){
 			anima[i].Toggle();
 		}
+		ChangeMusic();
 	}
 	
 	void ChangeMusic(){
@@ -62,7 +63,8 @@ public class MainMenu : MonoBehaviour {
 		UIManager.UIManagerScript.PlayMusic(-1);
 	}
 	
-	void AnimaFinish(string name){
+	void AnimaFinish(UITweener tween){
+		string name = tween.name;
 		// Finishes reported by tween 6 count only for settings; other buttons wait for another
 		// tween's finish.
 		if(curButton != "2" && name == "6" ){
