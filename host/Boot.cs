@@ -32,6 +32,9 @@ public static class Boot
 		EngineHost.RegisterScene("Boot", BuildBoot);
 		EngineHost.RegisterScene("Start", BuildStart);
 		Levels.Register();
+		EngineHost.DefineLayer(Planes.PCPlaneLayer, "PCPlane");
+		DebugScene.Register();
+		InventoryScene.Register();
 
 		Application.LoadLevel(0);
 		EngineHost.Step();
@@ -77,11 +80,12 @@ public static class Boot
 
 		PCManager pcm = Kit.Add<PCManager>(ui, "PCManager");
 		pcm.pc = Planes.Data();
-		pcm.shieldPrefab = Planes.Blank("Shield").transform;
+		pcm.shieldPrefab = Planes.ShieldPrefab().transform;
 		pcm.exp = Planes.Blank("Explosion");
 		pcm.miss = Planes.Blank("Miss");
 
 		Kit.Add<YWTest>(ui, "YWTest");
+		DebugScene.Hud(camGo);
 
 		UIManager m = ui.AddComponent<UIManager>();
 		ui.AddComponent<MMSDK>();

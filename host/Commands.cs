@@ -16,7 +16,7 @@ public static class Commands
 	static readonly List<string> logs = new List<string>();
 	static State last;
 
-	public const string Help = "commands: click NAME, press NAME, release NAME, key KEYCODE, drag X1 Y1 X2 Y2, wait SECONDS, show, quit";
+	public const string Help = "commands: click NAME, press NAME, release NAME, key KEYCODE, drag X1 Y1 X2 Y2, touch began|moved|ended X Y, wait SECONDS, load NAME|INDEX, show [NAME], quit";
 
 	/// <summary>EngineHost.LogSink: the game's Debug.Log/print lines, printed with the next output.</summary>
 	public static void Log(string line)
@@ -63,6 +63,25 @@ public static class Commands
 			case "drag":
 				error = Drag(w);
 				break;
+			case "touch":
+				error = TouchAt(w);
+				settle = false;
+				break;
+			case "load":
+				int level;
+				if (arg == null)
+				{
+					error = "load needs a scene NAME or INDEX";
+				}
+				else if (int.TryParse(arg, out level))
+				{
+					Application.LoadLevel(level);
+				}
+				else
+				{
+					Application.LoadLevel(arg);
+				}
+				break;
 			case "wait":
 				float s;
 				if (arg == null || !float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out s))
@@ -77,6 +96,20 @@ public static class Commands
 				break;
 			case "show":
 				settle = false;
+				if (arg != null)
+				{
+					GameObject target = Find(arg);
+					Drain(sb);
+					if (target == null)
+					{
+						sb.AppendLine("no active object named " + arg);
+					}
+					else
+					{
+						Tree(target.transform, "", sb);
+					}
+					return sb.ToString();
+				}
 				break;
 			case "quit":
 				Drain(sb);
@@ -108,6 +141,18 @@ public static class Commands
 		}
 		last = now;
 		return sb.ToString();
+	}
+
+	/// <summary>show NAME: the object and everything under it, with active state, position and rotation.</summary>
+	static void Tree(Transform t, string indent, StringBuilder sb)
+	{
+		Camera cam = t.GetComponent<Camera>();
+		sb.AppendLine(indent + t.name + (t.gameObject.activeInHierarchy ? "" : " (inactive)") + " at " + t.position + " rot " + t.eulerAngles
+			+ (cam != null ? " camera rect " + cam.rect + " size " + cam.orthographicSize : ""));
+		foreach (Transform c in t)
+		{
+			Tree(c, indent + "  ", sb);
+		}
 	}
 
 	/// <summary>The log lines since the last output; a line said again is counted, not repeated.</summary>
@@ -176,6 +221,11 @@ public static class Commands
 		if (c != null && !c.enabled)
 		{
 			return name + " cannot be clicked now (its collider is off)";
+		}
+		RaycastHit hit;
+		if (c != null && c.Raycast(new Ray(go.transform.position - Vector3.forward * 100f, Vector3.forward), out hit, 1000f))
+		{
+			UICamera.lastHit = hit;
 		}
 		if (cmd == "click" || cmd == "press")
 		{
@@ -268,6 +318,38 @@ public static class Commands
 		return null;
 	}
 
+	/// <summary>
+	/// One frame with touch 0 in that phase at (X, Y), its delta from the last touch; a touch
+	/// that began or moved stays held (Stationary) until it ends.
+	/// </summary>
+	static string TouchAt(string[] w)
+	{
+		TouchPhase phase;
+		float x, y;
+		if (w.Length != 4 || !Enum.TryParse<TouchPhase>(w[1], true, out phase)
+			|| !float.TryParse(w[2], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
+			|| !float.TryParse(w[3], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
+		{
+			return "touch needs began|moved|stationary|ended X Y";
+		}
+		Vector2 p = new Vector2(x, y);
+		Vector2 delta = phase == TouchPhase.Began ? Vector2.zero : p - held;
+		EngineHost.SetTouches(new Touch(0, p, delta, phase));
+		EngineHost.Step();
+		held = p;
+		if (phase == TouchPhase.Ended || phase == TouchPhase.Canceled)
+		{
+			EngineHost.SetTouches();
+		}
+		else
+		{
+			EngineHost.SetTouches(new Touch(0, p, Vector2.zero, TouchPhase.Stationary));
+		}
+		return null;
+	}
+
+	static Vector2 held;
+
 	/// <summary>What the player sees: open screens, their labels, money, score, plane, music.</summary>
 	class State
 	{
@@ -279,6 +361,9 @@ public static class Commands
 		public string music;
 		public bool quit;
 		public int calls;
+		public float timeScale;
+		public string plane;
+		public List<string> gui = new List<string>();
 
 		public static State Take()
 		{
@@ -291,6 +376,15 @@ public static class Commands
 			s.blood = PCManager.blood;
 			s.quit = EngineHost.QuitRequested;
 			s.calls = AndroidActivity.Calls.Count;
+			s.timeScale = Time.timeScale;
+			s.plane = Plane();
+			foreach (string g in GUI.drawn)
+			{
+				if (!string.IsNullOrEmpty(g))
+				{
+					s.gui.Add(g);
+				}
+			}
 			UIManager m = UIManager.UIManagerScript;
 			if (m != null)
 			{
@@ -321,7 +415,37 @@ public static class Commands
 					}
 				}
 			}
+			Transform top = m != null ? m.uiParent : null;
+			foreach (GameObject go in EngineHost.AllObjects())
+			{
+				UILabel l = go.GetComponent<UILabel>();
+				if (l == null || !l.enabled || !go.activeInHierarchy || (top != null && go.transform.IsChildOf(top)))
+				{
+					continue;
+				}
+				string path = Path(go.transform, null);
+				if (!s.labels.ContainsKey(path))
+				{
+					s.labelOrder.Add(path);
+				}
+				s.labels[path] = l.text;
+			}
 			return s;
+		}
+
+		/// <summary>The player's plane in a level: state, fire level and type, place under Control.</summary>
+		static string Plane()
+		{
+			PCManager pcm = PCManager.PCManagerScript;
+			if (pcm == null || !Application.loadedLevelName.StartsWith("GameScene"))
+			{
+				return null;
+			}
+			PC pc = pcm.pc[pcm.currentPC];
+			string at = pcm.pcObj == null ? "" : string.Format(CultureInfo.InvariantCulture, " at x {0:0.0} z {1:0.0}", pcm.pcObj.localPosition.x, pcm.pcObj.localPosition.z);
+			GameRun hud = GameRun.gamerun;
+			string bar = hud == null ? "" : string.Format(CultureInfo.InvariantCulture, "; blood bar {0:0.00}, fire sprite {1}", hud.bloodObj.fillAmount, hud.fireSprite.spriteName);
+			return "plane " + pcm.pcState + at + ", fire level " + pc.fireLevel + " type " + pc.fireType + bar;
 		}
 
 		static string Path(Transform t, Transform top)
@@ -343,7 +467,15 @@ public static class Commands
 				sb.AppendLine("  label " + p + ": \"" + labels[p] + "\"");
 			}
 			sb.AppendLine("gold " + gold + ", diamonds " + diamonds + ", score " + score + ", life " + life + ", blood " + blood);
-			sb.AppendLine("music " + music);
+			sb.AppendLine("music " + music + ", time scale " + timeScale.ToString(CultureInfo.InvariantCulture));
+			if (plane != null)
+			{
+				sb.AppendLine(plane);
+			}
+			if (gui.Count > 0)
+			{
+				sb.AppendLine("gui: " + string.Join(" | ", gui));
+			}
 			if (quit)
 			{
 				sb.AppendLine("quit requested");
@@ -392,6 +524,21 @@ public static class Commands
 			if (music != old.music)
 			{
 				sb.AppendLine("music " + old.music + " -> " + music);
+			}
+			for (int i = 0; i < gui.Count; i++)
+			{
+				if (i >= old.gui.Count || gui[i] != old.gui[i])
+				{
+					sb.AppendLine("gui: " + (gui[i].Length > 80 ? "..." + gui[i].Substring(gui[i].Length - 80) : gui[i]));
+				}
+			}
+			if (plane != null && plane != old.plane)
+			{
+				sb.AppendLine(plane);
+			}
+			if (timeScale != old.timeScale)
+			{
+				sb.AppendLine("time scale " + old.timeScale.ToString(CultureInfo.InvariantCulture) + " -> " + timeScale.ToString(CultureInfo.InvariantCulture));
 			}
 			for (int i = old.calls; i < calls && i < AndroidActivity.Calls.Count; i++)
 			{

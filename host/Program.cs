@@ -38,6 +38,7 @@ public static class Program
 		}
 
 		Boot.Start(android, prefs, first);
+		EngineHost.AsyncLoadSeconds = 2f;
 		Console.Write(Commands.Run("show"));
 		Console.WriteLine(Commands.Help);
 		string line;

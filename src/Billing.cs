@@ -192,7 +192,7 @@ public class Billing : MonoBehaviour
     }
     private void ChangeDiamond()
     {
-        GameObject diamond = GameObject.Find("SelectPlane");
+        GameObject diamond = GameObject.Find("SelectPlane_new(Clone)");
         diamond.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
     }
 }

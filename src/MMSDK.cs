@@ -20,7 +20,7 @@ public class MMSDK : MonoBehaviour {
             if (type == IDName[1]){
                 UIManager.AddDiamond (399);
 				UIManager.UIManagerScript.SaveData ();
-                if (buyObj.name == "Billing" || buyObj.name == "Shop")
+                if (buyObj.name == "Billing_new2(Clone)" || buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.DontRequireReceiver);
                 }
@@ -30,7 +30,7 @@ public class MMSDK : MonoBehaviour {
             if (type == IDName[2]){
                 UIManager.AddDiamond (40);
 				UIManager.UIManagerScript.SaveData ();
-                if (buyObj.name == "Shop") {
+                if (buyObj.name == "Shop(Clone)") {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
                 UIManager.UIManagerScript.changeDiamondInSelectLevel();
@@ -39,7 +39,7 @@ public class MMSDK : MonoBehaviour {
             if (type == IDName[3]){
                 UIManager.AddDiamond (120);
 				UIManager.UIManagerScript.SaveData ();
-                if (buyObj.name == "Shop") {
+                if (buyObj.name == "Shop(Clone)") {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
                 UIManager.UIManagerScript.changeDiamondInSelectLevel();
@@ -48,7 +48,7 @@ public class MMSDK : MonoBehaviour {
             if (type == IDName[4]){
                 UIManager.AddDiamond (266);
 				UIManager.UIManagerScript.SaveData ();
-                if (buyObj.name == "Shop") {
+                if (buyObj.name == "Shop(Clone)") {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
                 UIManager.UIManagerScript.changeDiamondInSelectLevel();
@@ -60,7 +60,7 @@ public class MMSDK : MonoBehaviour {
                 UIManager.buyGiftFinished = 1;
 				UIManager.UIManagerScript.change1yuanstate();
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
@@ -73,7 +73,7 @@ public class MMSDK : MonoBehaviour {
                 UIManager.buyGiftFinished = 1;
 				UIManager.UIManagerScript.change1yuanstate();
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
@@ -87,7 +87,7 @@ public class MMSDK : MonoBehaviour {
                 UIManager.skillNum[0] = UIManager.skillNum[0] + 6;
                 UIManager.skillNum[3] = UIManager.skillNum[3] + 6;
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
@@ -101,7 +101,7 @@ public class MMSDK : MonoBehaviour {
                 UIManager.skillNum[0] = UIManager.skillNum[0] + 9;
                 UIManager.skillNum[3] = UIManager.skillNum[3] + 9;
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
@@ -140,7 +140,7 @@ public class MMSDK : MonoBehaviour {
             {
                 UIManager.AddDiamond(399);
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Billing" || buyObj.name == "Shop")
+                if (buyObj.name == "Billing_new2(Clone)" || buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.DontRequireReceiver);
                 }
@@ -150,7 +150,7 @@ public class MMSDK : MonoBehaviour {
             {
                 UIManager.AddDiamond(40);
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
@@ -160,7 +160,7 @@ public class MMSDK : MonoBehaviour {
             {
                 UIManager.AddDiamond(120);
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
@@ -170,7 +170,7 @@ public class MMSDK : MonoBehaviour {
             {
                 UIManager.AddDiamond(266);
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
@@ -182,7 +182,7 @@ public class MMSDK : MonoBehaviour {
                 UIManager.buyGiftFinished = 1;
                 UIManager.UIManagerScript.change1yuanstate();
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
@@ -194,7 +194,7 @@ public class MMSDK : MonoBehaviour {
                 UIManager.buyGiftFinished = 1;
                 UIManager.UIManagerScript.change1yuanstate();
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
@@ -207,7 +207,7 @@ public class MMSDK : MonoBehaviour {
                 UIManager.skillNum[0] = UIManager.skillNum[0] + 6;
                 UIManager.skillNum[3] = UIManager.skillNum[3] + 6;
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }
@@ -220,7 +220,7 @@ public class MMSDK : MonoBehaviour {
                 UIManager.skillNum[0] = UIManager.skillNum[0] + 9;
                 UIManager.skillNum[3] = UIManager.skillNum[3] + 9;
                 UIManager.UIManagerScript.SaveData();
-                if (buyObj.name == "Shop")
+                if (buyObj.name == "Shop(Clone)")
                 {
                     buyObj.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
                 }

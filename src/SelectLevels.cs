@@ -514,16 +514,16 @@ public class SelectLevels : MonoBehaviour
 		RingMat=RingScale.gameObject.GetComponent<UITexture>().material;
 		goldsAndDiamond[0].text="c"+UIManager.golds;
 		goldsAndDiamond[1].text = "d" + UIManager.diamond;
-		
+		UIManager.UIManagerScript.InsGift(-450);
 		
 		difficulty[0].SetActive(true);
 		difficulty[1].SetActive(false);
 		
 		UIEventListener.Get(pressSlide).onDrag = dragEvent;
-		// The loop stops before the last entry, so the selected level ends up as the highest
+		// The loop stops before the last two entries, so the selected level ends up as the highest
 		// unlocked one among indexes 0-7. For example, with entries 0-2 unlocked, curLevelID
 		// becomes 2.
-		for (int i = 0; i < UIManager.levelUnlock.Length-1; i++)
+		for (int i = 0; i < UIManager.levelUnlock.Length-2; i++)
 		{
 			if (UIManager.levelUnlock [i] == 1)
 			{

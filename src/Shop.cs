@@ -107,9 +107,8 @@ public class Shop : MonoBehaviour {
 	
 	void ChangeDiamond()
 	{
-		// Requires an object named SelectPlane that handles ChangeDiamond, because RequireReceiver
-		// is used.
-		GameObject ducan = GameObject.Find("SelectPlane");
+		// Requires the plane screen SelectPlane_new(Clone), because RequireReceiver is used.
+		GameObject ducan = GameObject.Find("SelectPlane_new(Clone)");
 		ducan.SendMessage("ChangeDiamond" , SendMessageOptions.RequireReceiver);
 	}
 	

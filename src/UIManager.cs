@@ -613,7 +613,7 @@ public class UIManager : MonoBehaviour
 			PCManager.PCManagerScript.pc[i].dodgeAtt = PlayerPrefs.GetInt("dodgeAtt"+i, PCManager.PCManagerScript.pc[i].dodgeAtt);
 			PCManager.PCManagerScript.pc[i].armorAtt = PlayerPrefs.GetInt("armorAtt"+i, PCManager.PCManagerScript.pc[i].armorAtt);
 			PCManager.PCManagerScript.pc[i].buyFire= PlayerPrefs.GetInt("buyFire"+i, 0);
-			PCManager.PCManagerScript.pc[i].buyPreFire= PlayerPrefs.GetInt("buyPreFire"+i, 0);
+			PCManager.PCManagerScript.pc[i].buyPreFire= PlayerPrefs.GetInt("buyPreFire"+i, -1);
 		}
 		//游戏设置数据
 		
@@ -648,6 +648,7 @@ public class UIManager : MonoBehaviour
 		
 		PlayerPrefs.SetInt("buyGiftFinished", buyGiftFinished);
 		PlayerPrefs.SetInt("Guide", isGuideFinished);
+		PlayMusicSave = playMusic ? 1 : 0;
 		PlayerPrefs.SetInt("playMusicSave", PlayMusicSave);
 		PlayerPrefs.SetInt("setactive2", ActiveLevel2);
 		for(int x=0;x<levelUnlock.Length;x++)

@@ -2,11 +2,18 @@ using UnityEngine;
 
 static partial class Screens
 {
-	/// <summary>Minimal prefab: the About script on "About", its references filled with placeholders.</summary>
+	/// <summary>
+	/// The about screen: the texture that takes StreamingAssets/About.png, on a panel that slides
+	/// in (reporting to AnimaFinish) over a fading background, and the Return button.
+	/// </summary>
 	public static GameObject AboutPrefab()
 	{
 		GameObject root = EngineHost.NewPrefab("About");
-		About script = root.AddComponent<About>();
+		About about = root.AddComponent<About>();
+		GameObject panel = Kit.Child(root, "panel");
+		about.aboutTex = Kit.Texture(panel, "aboutTex");
+		about.tween = PanelTweens(root, panel);
+		Kit.Sprite(Kit.Button(root, panel, "Return").gameObject, "Background", "Return");
 		Kit.FillPlaceholders(root);
 		return root;
 	}

@@ -21,6 +21,9 @@ namespace UnityEngine
 		internal static string s_LoadedLevelName = "";
 		static int s_PendingLevel = -1;
 		static AsyncOperation s_PendingOp;
+		static float s_PendingDue;
+		// Seconds (real time) a LoadLevelAsync takes before the scene is built; LoadLevel is immediate.
+		public static float AsyncLoadSeconds;
 		internal static int s_DeferDepth;
 		static readonly Dictionary<string, Type> s_TypeCache = new Dictionary<string, Type>();
 
@@ -82,6 +85,7 @@ namespace UnityEngine
 			s_LoadedLevelName = "";
 			s_PendingLevel = -1;
 			s_PendingOp = null;
+			AsyncLoadSeconds = 0f;
 			s_DeferDepth = 0;
 			Time.Reset();
 			Input.Reset();
@@ -462,12 +466,13 @@ namespace UnityEngine
 			}
 			s_PendingLevel = index;
 			s_PendingOp = op;
+			s_PendingDue = Time.s_Realtime + (op != null ? AsyncLoadSeconds : 0f);
 			return true;
 		}
 
 		static void ProcessLoad()
 		{
-			if (s_PendingLevel < 0)
+			if (s_PendingLevel < 0 || Time.s_Realtime < s_PendingDue - 1e-4f)
 				return;
 			int index = s_PendingLevel;
 			AsyncOperation op = s_PendingOp;

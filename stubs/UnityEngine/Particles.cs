@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.ParticleSystem and the legacy ParticleEmitter and Particle (plain engine stand-in; simulates no particles, keeps the play state).
+// Stand-in for UnityEngine.ParticleSystem and the legacy ParticleEmitter and Particle (plain engine stand-in; the legacy emitter emits and moves particles, ParticleSystem keeps the play state).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -15,11 +15,11 @@ namespace UnityEngine
 		public float maxEnergy;
 		private Particle[] live = new Particle[0];
 
-		// Emits nothing by itself; holds the particles set on it. As in Unity, a particle set with
+		// Emits as ParticleEmitter.Extra_enemies.cs says; holds the particles set on it. As in Unity, a particle set with
 		// no energy left is removed.
 		public Particle[] particles
 		{
-			get { return (Particle[])live.Clone(); }
+			get { Simulate(); return (Particle[])live.Clone(); }
 			set
 			{
 				List<Particle> kept = new List<Particle>();

@@ -1,0 +1,153 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests
+{
+	/// <summary>A saved game past the tutorial; level id started through Loading as SelectLevels' Go does.</summary>
+	static void Level(int id)
+	{
+		string prefs = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");
+		File.WriteAllText(prefs, "int\tGuide\t1\n");
+		World.Start(prefs: prefs);
+		Object.Destroy(UIManager.UIManagerScript.uiParent.Find("WaitStart_new(Clone)").gameObject);
+		UIManager.curLevelID = id;
+		UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.Loading);
+		World.Do("wait 2");
+		Assert.True(World.Open("GameRun(Clone)"));
+	}
+
+	static int Kills
+	{
+		get { return UIManager.enemyNum.Sum(); }
+	}
+
+	/// <summary>Waits with the player's shield up (as after a bomb), so the level runs on.</summary>
+	static void Shielded(float seconds)
+	{
+		for (float t = 0; t < seconds; t += 1f)
+		{
+			PCManager.PCManagerScript.InsShield();
+			World.Do("wait 1");
+		}
+	}
+
+	static void Bomb()
+	{
+		PCManager.PCManagerScript.Skill();
+		World.Do("wait 4");
+	}
+
+	[Fact]
+	public void EnemiesSpawnFlyTheirPathsFireAndDieCounted()
+	{
+		Level(0);
+		Assert.Empty(Object.FindObjectsOfType<NpcPlane01>());
+
+		World.Do("wait 3");
+		NpcPlane01 plane = Object.FindObjectsOfType<NpcPlane01>()[0];
+		Transform point = plane.transform.parent;
+		Assert.Same(UIManager.UIManagerScript.npcPlanes, point.parent);
+		Assert.True(point.GetComponent<PlanePath>().enabled);
+		Vector3 was = point.localPosition;
+		World.Do("wait 1");
+		Assert.NotEqual(was, point.localPosition);
+
+		while (PCManager.blood == 100 && Time.time < 30f)
+		{
+			World.Do("wait 0.5");
+		}
+		Assert.Equal(0, Kills);
+		Assert.NotEmpty(Object.FindObjectsOfType<ParticleCollider>());
+		Assert.True(PCManager.blood < 100);
+
+		int blood = PCManager.blood;
+		while (Kills == 0 && Time.time < 40f)
+		{
+			World.Do("wait 0.5");
+		}
+		Assert.Equal(1, Kills);
+		Assert.True(PCManager.blood < blood - 20);
+		Assert.Equal(20, UIManager.score);
+	}
+
+	[Fact]
+	public void BombKillsEachPlaneAndGunOnceForTwentyPoints()
+	{
+		Level(0);
+		Shielded(12);
+		Assert.NotEmpty(Object.FindObjectsOfType<NpcPlane01>());
+
+		Bomb();
+
+		NpcBattery[] guns = Object.FindObjectsOfType<NpcBattery>();
+		Assert.NotEmpty(guns);
+		Assert.All(guns, g => Assert.True(g.maxBlood <= 0));
+		Assert.Equal(guns.Length, UIManager.enemyNum[4] + UIManager.enemyNum[5]);
+		Assert.True(UIManager.enemyNum[0] + UIManager.enemyNum[1] > 0);
+		Assert.Equal(20 * Kills, UIManager.score);
+	}
+
+	[Fact]
+	public void BossComesAtBossTimeAndItsDeathOpensGameWin()
+	{
+		Level(0);
+		Shielded(Levels.BossTime(1) - 4f);
+		Assert.Null(Object.FindObjectOfType<Boss01>());
+		Shielded(6);
+		Boss01 boss = Object.FindObjectOfType<Boss01>();
+		Assert.NotNull(boss);
+		Assert.Same(boss.transform, UIManager.npcBoss[0]);
+
+		int score = UIManager.score;
+		for (int i = 0; i < 4 && !UIManager.bossOver; i++)
+		{
+			Bomb();
+		}
+		Assert.True(UIManager.bossOver);
+		Assert.True(UIManager.score >= score + 300);
+		Assert.False(World.Open("GameWin(Clone)"));
+		World.Do("wait 8");
+		Assert.True(World.Open("GameWin(Clone)"));
+	}
+
+	[Theory]
+	[InlineData(3)]
+	[InlineData(6)]
+	public void BossIsBeatenOnlyAfterItsParts(int id)
+	{
+		Level(id);
+		Object.FindObjectOfType<NpcCreate>().SendMessage("CreateBoss");
+		for (int i = 0; i < 10 && !Object.FindObjectsOfType<BoxCollision>().Any(b => b.gameObject.layer == Enemies.Layer); i++)
+		{
+			Shielded(2);
+		}
+		BoxCollision[] parts = Object.FindObjectsOfType<BoxCollision>();
+		Assert.All(parts, b => Assert.Equal(Enemies.Layer, b.gameObject.layer));
+
+		bool coreAlone = false;
+		for (int f = 0; f < 1500 && !UIManager.bossOver; f++)
+		{
+			if (f % 200 == 0)
+			{
+				PCManager.PCManagerScript.Skill();
+			}
+			EngineHost.Step();
+			bool partsDown = parts.All(b => b.gameObject.layer == 0);
+			Assert.True(partsDown || !UIManager.bossOver);
+			if (id == 6 && partsDown && !UIManager.bossOver && !coreAlone)
+			{
+				coreAlone = true;
+				Boss05 boss = Object.FindObjectOfType<Boss05>();
+				Assert.Equal(Enemies.Layer, boss.gameObject.layer);
+				Assert.Same(boss.transform, UIManager.npcBoss.Single());
+				Assert.Equal(1f, boss.flower[4].intervalTime);
+			}
+		}
+		Assert.True(UIManager.bossOver);
+		Assert.Equal(id == 6, coreAlone);
+		World.Do("wait 8");
+		Assert.True(World.Open("GameWin(Clone)"));
+	}
+}
