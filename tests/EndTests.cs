@@ -64,7 +64,7 @@ public class EndTests
 	public void PauseSettingAndReturn(string button, string screen, string scene)
 	{
 		Level();
-		World.Do("key Escape", "wait 1", "click " + button, "wait 2");
+		World.Do("click Pause", "wait 1", "click " + button, "wait 4");
 		Assert.True(World.Open(screen));
 		Assert.False(World.Open("Pause(Clone)"));
 		Assert.Equal(scene, Application.loadedLevelName);
@@ -171,7 +171,7 @@ public class EndTests
 	[Fact]
 	public void LeadUpAttSpendsGoldThenDiamondsByThePlanesPricesAndIsSavedOnReturn()
 	{
-		Level();
+		Level(28);
 		Die();
 		World.Do("click Return", "wait 1");
 		PC pc = PCManager.PCManagerScript.pc[0];
@@ -179,7 +179,7 @@ public class EndTests
 
 		World.Do("click UpGrade01");
 		Assert.Equal(9000 - price[0] * 1000, UIManager.golds);
-		Assert.Equal(25, UIManager.diamond);
+		Assert.Equal(28, UIManager.diamond);
 		World.Do("click UpGrade01", "click UpGrade01");
 		int gold = UIManager.golds;
 		int left = UIManager.diamond;

@@ -1,23 +1,9 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class EnemyTests
 {
-	/// <summary>A saved game past the tutorial; level id started through Loading as SelectLevels' Go does.</summary>
-	static void Level(int id)
-	{
-		string prefs = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");
-		File.WriteAllText(prefs, "int\tGuide\t1\n");
-		World.Start(prefs: prefs);
-		Object.Destroy(UIManager.UIManagerScript.uiParent.Find("WaitStart_new(Clone)").gameObject);
-		UIManager.curLevelID = id;
-		UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.Loading);
-		World.Do("wait 2");
-		Assert.True(World.Open("GameRun(Clone)"));
-	}
-
 	static int Kills
 	{
 		get { return UIManager.enemyNum.Sum(); }
@@ -42,7 +28,7 @@ public class EnemyTests
 	[Fact]
 	public void EnemiesSpawnFlyTheirPathsFireAndDieCounted()
 	{
-		Level(0);
+		World.Level(0);
 		Assert.Empty(Object.FindObjectsOfType<NpcPlane01>());
 
 		World.Do("wait 3");
@@ -70,12 +56,13 @@ public class EnemyTests
 		Assert.Equal(1, Kills);
 		Assert.True(PCManager.blood < blood - 20);
 		Assert.Equal(20, UIManager.score);
+		Assert.NotEmpty(Object.FindObjectsOfType<Props>());
 	}
 
 	[Fact]
 	public void BombKillsEachPlaneAndGunOnceForTwentyPoints()
 	{
-		Level(0);
+		World.Level(0);
 		Shielded(12);
 		Assert.NotEmpty(Object.FindObjectsOfType<NpcPlane01>());
 
@@ -92,10 +79,13 @@ public class EnemyTests
 	[Fact]
 	public void BossComesAtBossTimeAndItsDeathOpensGameWin()
 	{
-		Level(0);
-		Shielded(Levels.BossTime(1) - 4f);
+		World.Level(0);
+		while (Time.timeSinceLevelLoad < Levels.BossTime(1) - 1f)
+		{
+			Shielded(1);
+		}
 		Assert.Null(Object.FindObjectOfType<Boss01>());
-		Shielded(6);
+		Shielded(3);
 		Boss01 boss = Object.FindObjectOfType<Boss01>();
 		Assert.NotNull(boss);
 		Assert.Same(boss.transform, UIManager.npcBoss[0]);
@@ -117,7 +107,7 @@ public class EnemyTests
 	[InlineData(6)]
 	public void BossIsBeatenOnlyAfterItsParts(int id)
 	{
-		Level(id);
+		World.Level(id);
 		Object.FindObjectOfType<NpcCreate>().SendMessage("CreateBoss");
 		for (int i = 0; i < 10 && !Object.FindObjectsOfType<BoxCollision>().Any(b => b.gameObject.layer == Enemies.Layer); i++)
 		{

@@ -108,21 +108,21 @@ public class HangarTests
 		World.Do("click UpGrade01", "click UpGrade02", "click UpGrade03");
 		Assert.Equal(new[] { 6, 6, 6 }, new[] { pc.fireAtt, pc.dodgeAtt, pc.armorAtt });
 		Assert.Equal(10000 - 8000, UIManager.golds);
-		Assert.Equal(399 - 8 - 8, UIManager.diamond);
+		Assert.Equal(399 - 4, UIManager.diamond);
 
 		World.Do("click PowerfulUpgrade1", "click PowerfulUpgrade2");
 		Assert.Equal(1, UIManager.GameAchievement[4]);
 		Assert.Equal(0, UIManager.GameAchievement[7]);
 		World.Do("click PowerfulUpgrade3", "click Return1", "wait 0.5");
 		Assert.Equal(1, UIManager.GameAchievement[7]);
-		Assert.Equal(383 - 30, UIManager.diamond);
+		Assert.Equal(395 - 30, UIManager.diamond);
 		Assert.Equal("selectPlane", UIManager.UIFocus);
 
 		OpenHangar(file);
 		pc = PCManager.PCManagerScript.pc[0];
 		Assert.Equal(new[] { 10, 10, 10 }, new[] { pc.fireAtt, pc.dodgeAtt, pc.armorAtt });
 		Assert.Equal(1, UIManager.GameAchievement[7]);
-		Assert.Equal(353, UIManager.diamond);
+		Assert.Equal(365, UIManager.diamond);
 		File.Delete(file);
 	}
 

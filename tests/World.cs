@@ -19,6 +19,19 @@ static class World
 		return all;
 	}
 
+	/// <summary>A saved game past the tutorial; level id started through Loading as SelectLevels' Go does.</summary>
+	public static void Level(int id)
+	{
+		string prefs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");
+		System.IO.File.WriteAllText(prefs, "int\tGuide\t1\n");
+		Start(prefs: prefs);
+		Object.Destroy(UIManager.UIManagerScript.uiParent.Find("WaitStart_new(Clone)").gameObject);
+		UIManager.curLevelID = id;
+		UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.Loading);
+		Do("wait 2");
+		Xunit.Assert.True(Open("GameRun(Clone)"));
+	}
+
 	public static bool Open(string screen)
 	{
 		Transform t = UIManager.UIManagerScript.uiParent.Find(screen);

@@ -182,8 +182,7 @@ public static class Effects
 	{
 		GameObject go = Kit.Child(parent, path);
 		Body(go, "decal");
-		go.AddComponent<MySprite>();
-		MySprite ms = go.GetComponent<MySprite>();
+		MySprite ms = go.AddComponent<MySprite>();
 		ms.atlas = Atlas();
 		ms.spriteName = sprite;
 	}

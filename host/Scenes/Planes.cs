@@ -24,8 +24,8 @@ public static partial class Planes
 			p.dodgeAttFull = 10;
 			p.armorAttFull = 10;
 			p.fullDiamond = new int[] { 10, 40, 60, 100 }[i];
-			p.Damonds = new int[] { 2 * (i + 1), 4 * (i + 1), 6 * (i + 1), 8 * (i + 1), 10 * (i + 1), 12 * (i + 1) };
-			p.attUpCoins = new int[] { 2000 * (i + 1), 4000 * (i + 1), 6000 * (i + 1), 8000 * (i + 1) };
+			p.Damonds = new int[] { 4 * (i + 1), 6 * (i + 1), 8 * (i + 1), new int[] { 4, 10, 20, 30 }[i], new int[] { 8, 30, 40, 70 }[i], 0 };
+			p.attUpCoins = new int[] { 0, 8000 * (i + 1), 6000 * (i + 1), 4000 * (i + 1) };
 			p.PCPrefab = PlanePrefab(i).transform;
 			p.PCSkillPrefab = SkillPrefab(i);
 			p.Wingman = WingmanPrefab(i).transform;

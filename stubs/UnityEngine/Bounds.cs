@@ -78,18 +78,6 @@ namespace UnityEngine
 			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
 		}
 
-		public bool Intersects(Bounds bounds)
-		{
-			Vector3 aMin = min, aMax = max, bMin = bounds.min, bMax = bounds.max;
-			return aMin.x <= bMax.x && aMax.x >= bMin.x && aMin.y <= bMax.y && aMax.y >= bMin.y && aMin.z <= bMax.z && aMax.z >= bMin.z;
-		}
-
-		public float SqrDistance(Vector3 point)
-		{
-			Vector3 c = Vector3.Min(Vector3.Max(point, min), max);
-			return (c - point).sqrMagnitude;
-		}
-
 		public bool IntersectRay(Ray ray)
 		{
 			float distance;

@@ -10,9 +10,7 @@ namespace UnityEngine
 		public float orthographicSize = 5f;
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
 		public float depth;
-		public int cullingMask = -1;
 		Rect m_Rect = new Rect(0f, 0f, 1f, 1f);
 
 		public static Camera main
@@ -34,7 +32,7 @@ namespace UnityEngine
 
 		public static Camera current
 		{
-			get { return null; }
+			get { return s_Current; }
 		}
 
 		public static Camera[] allCameras
@@ -180,10 +178,5 @@ namespace UnityEngine
 
 	public static partial class EngineHost
 	{
-		public static void SetScreenSize(int width, int height)
-		{
-			Screen.s_Width = width;
-			Screen.s_Height = height;
-		}
 	}
 }

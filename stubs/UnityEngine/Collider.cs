@@ -172,10 +172,8 @@ namespace UnityEngine
 	public partial class Rigidbody : Component
 	{
 		public Vector3 velocity = Vector3.zero;
-		public Vector3 angularVelocity = Vector3.zero;
 		public bool useGravity = true;
 		public bool isKinematic;
-		public float mass = 1f;
 		public float drag;
 	}
 }

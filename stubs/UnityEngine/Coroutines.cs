@@ -34,8 +34,6 @@ namespace UnityEngine
 			get { return m_IsDone ? 1f : 0f; }
 		}
 
-		public int priority { get; set; }
-
 		public bool allowSceneActivation
 		{
 			get { return m_AllowSceneActivation; }

@@ -152,17 +152,6 @@ namespace UnityEngine
 			go.SendMessage(method, arg);
 		}
 
-		public static void ApplicationPause(bool paused)
-		{
-			foreach (MonoBehaviour mb in Behaviours())
-				if (mb.IsAlive() && mb.m_GameObject.activeInHierarchy)
-				{
-					MethodInfo m = Messages.FindMethod(mb.GetType(), "OnApplicationPause", paused, true);
-					if (m != null)
-						Messages.Invoke(mb, m, paused);
-				}
-		}
-
 		public static void Advance(float seconds)
 		{
 			float elapsed = 0f;
@@ -173,7 +162,7 @@ namespace UnityEngine
 			}
 		}
 
-		// One frame: Start, Update, coroutines, Invoke, LateUpdate, triggers, OnGUI, destroy, scene load, time.
+		// One frame: Start, Update, coroutines, Invoke, LateUpdate, render, triggers, OnGUI, destroy, scene load, time.
 		public static void Step()
 		{
 			Time.s_DeltaTime = FrameLength * Time.timeScale;
@@ -230,6 +219,7 @@ namespace UnityEngine
 			}
 
 			RunPhase("LateUpdate");
+			Render();
 
 			Physics.Simulate(Time.deltaTime);
 

@@ -370,13 +370,5 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in EngineHost.AllObjects())
-				if (go.activeInHierarchy && go.m_Tag == tag)
-					list.Add(go);
-			return list.ToArray();
-		}
 	}
 }

@@ -186,20 +186,6 @@ namespace UnityEngine
 			return s_Down.Contains(key);
 		}
 
-		public static bool GetKey(KeyCode key)
-		{
-			if (key == KeyCode.Mouse0)
-				return s_MouseHeld;
-			return s_Held.Contains(key);
-		}
-
-		public static bool GetKeyUp(KeyCode key)
-		{
-			if (key == KeyCode.Mouse0)
-				return s_MouseUp;
-			return s_Up.Contains(key);
-		}
-
 		public static bool anyKeyDown
 		{
 			get { return s_Down.Count > 0 || s_MouseDown; }

@@ -6,6 +6,7 @@ namespace UnityEngine
 	public partial struct Particle
 	{
 		public Vector3 position;
+		public Vector3 velocity;
 		public float energy;
 	}
 
@@ -15,7 +16,7 @@ namespace UnityEngine
 		public float maxEnergy;
 		private Particle[] live = new Particle[0];
 
-		// Emits as ParticleEmitter.Extra_enemies.cs says; holds the particles set on it. As in Unity, a particle set with
+		// Emits as ParticleEmitter.cs says; holds the particles set on it. As in Unity, a particle set with
 		// no energy left is removed.
 		public Particle[] particles
 		{

@@ -121,12 +121,6 @@ namespace UnityEngine
 			return s_Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
 		}
 
-		public static void SetString(string key, string value)
-		{
-			s_Values[key] = value ?? "";
-			Write();
-		}
-
 		public static string GetString(string key)
 		{
 			return GetString(key, "");
@@ -138,26 +132,11 @@ namespace UnityEngine
 			return s_Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
 		}
 
-		public static bool HasKey(string key)
-		{
-			return s_Values.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			s_Values.Remove(key);
-			Write();
-		}
-
 		public static void DeleteAll()
 		{
 			s_Values.Clear();
 			Write();
 		}
 
-		public static void Save()
-		{
-			Write();
-		}
 	}
 }

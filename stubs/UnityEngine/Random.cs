@@ -18,11 +18,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void InitState(int seed)
-		{
-			Random.seed = seed;
-		}
-
 		public static float value
 		{
 			get { return (float)s_Rng.NextDouble(); }

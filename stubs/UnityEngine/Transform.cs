@@ -155,12 +155,6 @@ namespace UnityEngine
 			return new List<Transform>(m_Children).GetEnumerator();
 		}
 
-		public void DetachChildren()
-		{
-			foreach (Transform c in m_Children.ToArray())
-				c.parent = null;
-		}
-
 		public bool IsChildOf(Transform parent)
 		{
 			for (Transform t = this; !ReferenceEquals(t, null); t = t.m_Parent)

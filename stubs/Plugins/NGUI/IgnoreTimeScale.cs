@@ -19,8 +19,6 @@ public class IgnoreTimeScale : MonoBehaviour
 	/// Real seconds between the last two UpdateRealTimeDelta calls, at most 1.
 	/// </summary>
 
-	public float realTimeDelta { get { return mTimeDelta; } }
-
 	protected virtual void OnEnable ()
 	{
 		mTimeStarted = true;

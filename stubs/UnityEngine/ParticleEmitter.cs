@@ -1,11 +1,6 @@
 // Stand-in for the legacy UnityEngine.ParticleEmitter's emission (plain engine stand-in: particles born at the emitter, moved by their velocity, aged by their energy; brought up to date when read).
 namespace UnityEngine
 {
-	public partial struct Particle
-	{
-		public Vector3 velocity;
-	}
-
 	public partial class ParticleEmitter
 	{
 		public float minEnergy;
