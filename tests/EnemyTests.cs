@@ -60,6 +60,29 @@ public class EnemyTests
 	}
 
 	[Fact]
+	public void EnemyGunFiresAVolleyEachIntervalUntilItsPlaneDies()
+	{
+		World.Level(0);
+		World.Do("wait 3");
+		NpcPlane01 plane = Object.FindObjectsOfType<NpcPlane01>()[0];
+		FlowerAttribute flower = plane.flower;
+		flower.bullet = EngineHost.NewPrefab("Probe");
+		System.Func<int> shots = () => EngineHost.AllObjects().Count(o => o.name == "Probe(Clone)");
+		string interval = "wait " + flower.intervalTime / Time.timeScale;
+
+		World.Do(interval);
+		Assert.Equal(flower.bulletPos.Length, shots());
+		World.Do(interval);
+		Assert.Equal(2 * flower.bulletPos.Length, shots());
+
+		plane.ApplyDamage(plane.maxBlood);
+		World.Do("wait 0.1");
+		Assert.False(flower != null && flower.enabled);
+		World.Do(interval, interval);
+		Assert.Equal(2 * flower.bulletPos.Length, shots());
+	}
+
+	[Fact]
 	public void BombKillsEachPlaneAndGunOnceForTwentyPoints()
 	{
 		World.Level(0);
