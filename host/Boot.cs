@@ -35,6 +35,7 @@ public static class Boot
 		EngineHost.DefineLayer(Planes.PCPlaneLayer, "PCPlane");
 		DebugScene.Register();
 		InventoryScene.Register();
+		WarFXScene.Register();
 
 		Application.LoadLevel(0);
 		EngineHost.Step();

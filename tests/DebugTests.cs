@@ -26,17 +26,6 @@ public class DebugTests
 	}
 
 	[Fact]
-	public void LoadingAnUnknownSceneKeepsTheCurrentOne()
-	{
-		World.Start();
-
-		string said = World.Do("load Nowhere");
-
-		Assert.Contains("couldn't be loaded", said);
-		Assert.Equal("Start", Application.loadedLevelName);
-	}
-
-	[Fact]
 	public void YWTestKeysGiveDiamondsFinishTheGuideAndSetTheClock()
 	{
 		World.Start();

@@ -82,4 +82,16 @@ public class EffectTests
 		Assert.InRange(hidden, 1.95f, 2.05f);
 		Assert.InRange(visible, stop.stopTime - 2.05f, stop.stopTime - 1.95f);
 	}
+
+	[Fact]
+	public void PressOnTheDemoWallSpawnsTheEffectAtTheHitFacingTheSurface()
+	{
+		World.Start();
+		World.Do("load WarFX", "drag 400 300 400 300");
+
+		Transform fx = GameObject.Find("Explosion(Clone)").transform;
+		Assert.Equal(-0.5f, fx.position.z, 3);
+		Assert.True(fx.position.y > 0f);
+		Assert.True(fx.forward == Vector3.back);
+	}
 }

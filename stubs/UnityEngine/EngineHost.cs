@@ -162,7 +162,7 @@ namespace UnityEngine
 			}
 		}
 
-		// One frame: Start, Update, coroutines, Invoke, LateUpdate, render, triggers, OnGUI, destroy, scene load, time.
+		// One frame: Start, OnMouseDown, Update, coroutines, Invoke, LateUpdate, render, triggers, OnGUI, destroy, scene load, time.
 		public static void Step()
 		{
 			Time.s_DeltaTime = FrameLength * Time.timeScale;
@@ -183,6 +183,7 @@ namespace UnityEngine
 					break;
 			}
 
+			MouseDown();
 			RunPhase("Update");
 
 			foreach (MonoBehaviour mb in Behaviours())
@@ -246,6 +247,15 @@ namespace UnityEngine
 						list.Add(mb);
 				}
 			return list;
+		}
+
+		// OnMouseDown to the object whose collider is under the mouse, seen from the main camera, when button 0 goes down.
+		static void MouseDown()
+		{
+			RaycastHit hit;
+			Camera cam = Camera.main;
+			if (Input.GetMouseButtonDown(0) && cam != null && Physics.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit))
+				hit.collider.gameObject.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
 		}
 
 		static void RunPhase(string method)
