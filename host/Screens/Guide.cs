@@ -23,30 +23,25 @@ static partial class Screens
 		guide.guideLabel = Kit.Label(root, "rect/label", string.Empty);
 		guide.next = Kit.Texture(root, "rect/next");
 
-		TweenPosition move = Kit.Tween<TweenPosition>(root, root, "fingerMove", 1.5f, null);
+		TweenPosition move = Finger(root, "fingerMove", 1.5f);
 		move.from = new Vector3(-150f, -200f, 0f);
 		move.to = new Vector3(150f, -200f, 0f);
-		move.style = UITweener.Style.PingPong;
-		move.enabled = true;
-		Kit.Texture(root, "fingerMove/finger");
 		guide.fingerMove = move.gameObject;
-		guide.fingerMove.SetActive(false);
-
-		TweenPosition up = Kit.Tween<TweenPosition>(root, root, "fingerUp", 0.5f, null);
-		up.style = UITweener.Style.PingPong;
-		up.enabled = true;
-		Kit.Texture(root, "fingerUp/finger");
-		guide.fingerUp = up.gameObject;
-		guide.fingerUp.SetActive(false);
-
-		TweenPosition bomb = Kit.Tween<TweenPosition>(root, root, "fingerBomb", 0.5f, null);
-		bomb.style = UITweener.Style.PingPong;
-		bomb.enabled = true;
-		Kit.Texture(root, "fingerBomb/finger");
-		guide.fingerBomb = bomb;
-		bomb.gameObject.SetActive(false);
+		guide.fingerUp = Finger(root, "fingerUp", 0.5f).gameObject;
+		guide.fingerBomb = Finger(root, "fingerBomb", 0.5f);
 
 		Kit.FillPlaceholders(root);
 		return root;
+	}
+
+	/// <summary>A hidden finger that moves back and forth (a ping-pong tween) under the Guide root.</summary>
+	static TweenPosition Finger(GameObject root, string name, float duration)
+	{
+		TweenPosition t = Kit.Tween<TweenPosition>(root, root, name, duration, null);
+		t.style = UITweener.Style.PingPong;
+		t.enabled = true;
+		Kit.Texture(root, name + "/finger");
+		t.gameObject.SetActive(false);
+		return t;
 	}
 }
