@@ -41,6 +41,7 @@ public static class Kit
 				GameObject go = new GameObject(part);
 				go.transform.parent = cur;
 				go.transform.localPosition = Vector3.zero;
+				go.transform.localRotation = Quaternion.identity;
 				go.transform.localScale = Vector3.one;
 				next = go.transform;
 			}

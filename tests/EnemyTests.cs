@@ -83,6 +83,29 @@ public class EnemyTests
 	}
 
 	[Fact]
+	public void ShotsTakeAPlanesBloodByTheFireAttackAndKillItOnceForTwentyPoints()
+	{
+		World.Level(0);
+		World.Do("wait 2.5");
+		NpcPlane01 plane = Object.FindObjectsOfType<NpcPlane01>()[0];
+		Transform point = plane.transform.parent;
+		point.GetComponent<PlanePath>().enabled = false;
+		point.position = PCManager.PCManagerScript.pcObj.position + new Vector3(0f, 0f, 20f);
+		int fireAtt = PCManager.PCManagerScript.GetFireAtt();
+
+		for (int f = 0; f < 200 && plane.maxBlood > 0; f++)
+		{
+			int blood = plane.maxBlood;
+			EngineHost.Step();
+			Assert.Equal(0, (blood - plane.maxBlood) % fireAtt);
+		}
+		Assert.True(plane.maxBlood <= 0);
+		World.Do("wait 1");
+		Assert.Equal(1, Kills);
+		Assert.Equal(20, UIManager.score);
+	}
+
+	[Fact]
 	public void BombKillsEachPlaneAndGunOnceForTwentyPoints()
 	{
 		World.Level(0);

@@ -122,13 +122,14 @@ public static partial class Planes
 		return new FlowerAttribute[] { fa };
 	}
 
-	/// <summary>The player's shot: a flying effect (Move) that ExploControl removes after 0.5 s.</summary>
+	/// <summary>The player's shot: a flying effect (Move) that hits what it passes over (PCBullet), removed by ExploControl after 0.5 s.</summary>
 	public static GameObject BulletPrefab()
 	{
 		return Kit.Prefab("PCBullet", delegate
 		{
 			GameObject root = EngineHost.NewPrefab("PCBullet");
 			root.AddComponent<Move>().moveSpeed = 80f;
+			root.AddComponent<PCBullet>();
 			root.AddComponent<ExploControl>().ambientEmitters = new ExplosionPart[0];
 			return root;
 		});
