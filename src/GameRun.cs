@@ -983,16 +983,22 @@ public class GameRun : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// On any result other than "Positive", play resumes here. A positive result is left for the
-	/// purchase flow.
+	/// Play resumes here. A positive result then opens Pause and the Billing offer, as the bomb
+	/// does when its stock and the diamonds are out.
 	/// </summary>
 	void SkillMessage1(string result)
 	{
-		if(result != "Positive")
+		UIManager.UIManagerScript.uiState = UIManager.UISTATE.GameRun;
+		
+		Time.timeScale = UIManager.UIManagerScript.scaleTime;
+		
+		if(result == "Positive")
 		{
-			UIManager.UIManagerScript.uiState = UIManager.UISTATE.GameRun;
+			UIManager.BillingState = 2;
 			
-			Time.timeScale = UIManager.UIManagerScript.scaleTime;
+			UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.GamePause);
+			
+			UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.Billing);
 		}
 	}
 	
@@ -1375,9 +1381,7 @@ public class GameRun : MonoBehaviour
 				}
 				else if(UIManager.activateTip == 0)
 				{
-					UIManager.UIManagerScript.uiState = UIManager.UISTATE.GamePause;
-					
-					Time.timeScale = 0;
+					SkillMessage1("Positive");
 
 					skillTipType = 0;
 				}
@@ -1396,9 +1400,7 @@ public class GameRun : MonoBehaviour
 				}
 				else if(UIManager.activateTip == 0)
 				{
-					UIManager.UIManagerScript.uiState = UIManager.UISTATE.GamePause;
-					
-					Time.timeScale = 0;
+					SkillMessage1("Positive");
 					
 					skillTipType = 1;
 				}
@@ -1417,9 +1419,7 @@ public class GameRun : MonoBehaviour
 				}
 				else if(UIManager.activateTip == 0)
 				{
-					UIManager.UIManagerScript.uiState = UIManager.UISTATE.GamePause;
-					
-					Time.timeScale = 0;
+					SkillMessage1("Positive");
 
 					skillTipType = 2;
 				}
@@ -1440,9 +1440,7 @@ public class GameRun : MonoBehaviour
 				}
 				else if(UIManager.activateTip == 0)
 				{
-					UIManager.UIManagerScript.uiState = UIManager.UISTATE.GamePause;
-					
-					Time.timeScale = 0;
+					SkillMessage1("Positive");
 
 					skillTipType = 3;
 				}
@@ -1481,9 +1479,7 @@ public class GameRun : MonoBehaviour
 					}
 					else if(UIManager.activateTip == 0)
 					{
-						UIManager.UIManagerScript.uiState = UIManager.UISTATE.GamePause;
-						
-						Time.timeScale = 0;
+						SkillMessage1("Positive");
 
 						skillTipType = 0;
 					}
@@ -1501,9 +1497,7 @@ public class GameRun : MonoBehaviour
 					}
 					else if(UIManager.activateTip == 0)
 					{
-						UIManager.UIManagerScript.uiState = UIManager.UISTATE.GamePause;
-						
-						Time.timeScale = 0;
+						SkillMessage1("Positive");
 
 						skillTipType = 1;
 					}

@@ -3,8 +3,8 @@ using UnityEngine;
 public class GiftTip : MonoBehaviour {
 	
 	/// <summary>
-	/// Closing declines the offer on the game object before this pop-up is removed; buying only
-	/// removes it.
+	/// Closing declines and buying accepts the offer on the game object before this pop-up is
+	/// removed.
 	/// </summary>
 	private void ButtonMessage(string name){
 		if(UIManager.isClickButton){
@@ -18,7 +18,7 @@ public class GiftTip : MonoBehaviour {
 				Destroy(this.gameObject);
 				break;
 			case "buy":
-				
+				tar.SendMessage("SkillMessage1","Positive");
 				Destroy(this.gameObject);
 				break;
 		}

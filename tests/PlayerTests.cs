@@ -176,6 +176,23 @@ public class PlayerTests
 	}
 
 	[Fact]
+	public void EmptyItemAndGiftBuyOpenBillingOverPauseUnpaidGrantsNothingContinueResumes()
+	{
+		Level(android: true);
+		foreach (string[] run in new[] { new[] { "click Skill02", "wait 1", "click Buy" }, new[] { "click Skill05", "click buy", "wait 1", "click back1" } })
+		{
+			World.Do(run.Take(run.Length - 1).ToArray());
+			Assert.True(World.Open("Pause(Clone)") && World.Open("Billing_new2(Clone)"));
+			World.Do(run.Last(), "click Continue", "wait 1");
+			Assert.False(World.Open("Pause(Clone)") || World.Open("Billing_new2(Clone)"));
+			Assert.Equal(1.2f, Time.timeScale);
+		}
+		Assert.Single(AndroidActivity.Calls, c => c.StartsWith("showPaySDK"));
+		Assert.Equal(new[] { 0, 0, 0, 0 }, UIManager.skillNum);
+		Assert.Equal(0, UIManager.diamond);
+	}
+
+	[Fact]
 	public void ItemButtonsUseStockAndPickupsGiveGoldBloodAndFire()
 	{
 		PCManager pcm = Level();
