@@ -158,6 +158,10 @@ public class Achievement : MonoBehaviour
 				
                 break;
             case "Return":
+                if (UIManager.UIManagerScript.preUIState == UIManager.UISTATE.MainMenu)
+                {
+                    UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.MainMenu);
+                }
 			    Destroy(gameObject);
 				UIManager.isClickButton = false;
 				break;
@@ -184,8 +188,10 @@ public class Achievement : MonoBehaviour
 				{
 					tween[i].Toggle();	
 				}
-                // Throws if the main menu screen is not present.
-                UnityEngine.GameObject.Find("WaitStart_new(Clone)").SendMessage("changeAchievment");
+                if (UIManager.UIManagerScript.preUIState != UIManager.UISTATE.MainMenu)
+                {
+                    UnityEngine.GameObject.Find("WaitStart_new(Clone)").SendMessage("changeAchievment");
+                }
                 
                 break;
 

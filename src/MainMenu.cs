@@ -22,6 +22,7 @@ public class MainMenu : MonoBehaviour {
 		// Menu lighting is reset here because level scenes may have changed the ambient light.
 		RenderSettings.ambientLight = new Color(0.64f, 0.64f, 0.64f, 1.0f);
 		UIManager.UIManagerScript.PlayMusic(0);
+		ChangeMusic();
 		if(UIManager.uiAnimaObj == null){
 			UIManager.uiAnimaObj=GameObject.FindGameObjectWithTag("UIAnimaTag");
 		}

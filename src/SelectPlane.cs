@@ -477,15 +477,15 @@ public class SelectPlane : UnityEngine.MonoBehaviour
             IsSelectRingRotate = false;
             NGUITools.SetActive(BuyButton, false);
             NGUITools.SetActive(Deblocking, true);
+            deblockingBoxCollider.enabled = true;
+            continueBoxCollider.enabled = false;
+            NGUITools.SetActive(Go, false);
             // With diamonds below the unlock price, this immediately runs the Deblocking path,
             // which opens billing. The call is ignored while input is locked.
             if (UIManager.ActiveLevel2 == 1 && UIManager.diamond < damond[curPlane])
             {
                 ButtonMessage("Deblocking");
             }
-            deblockingBoxCollider.enabled = true;
-            continueBoxCollider.enabled = false;
-            NGUITools.SetActive(Go, false);
         }
         if (PCManager.PCManagerScript.pc[curPlane].fireAtt >= PCManager.PCManagerScript.pc[curPlane].fireAttFull)
         {

@@ -107,9 +107,10 @@ public class Shop : MonoBehaviour {
 	
 	void ChangeDiamond()
 	{
-		// Requires the plane screen SelectPlane_new(Clone), because RequireReceiver is used.
 		GameObject ducan = GameObject.Find("SelectPlane_new(Clone)");
-		ducan.SendMessage("ChangeDiamond" , SendMessageOptions.RequireReceiver);
+		if(ducan != null) {
+			ducan.SendMessage("ChangeDiamond" , SendMessageOptions.RequireReceiver);
+		}
 	}
 	
 	void ButtonMessage(string name) {	

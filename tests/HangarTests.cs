@@ -96,6 +96,20 @@ public class HangarTests
 	}
 
 	[Fact]
+	public void PaidButPoorChoosingLockedFighterBuysItWithGoldAndConfirmGoesOn()
+	{
+		OpenHangar();
+		AndroidActivity.AnswerPaid = true;
+		MMSDK.Buy(0, Hangar().gameObject);
+		UIManager.AddGold(40000);
+
+		World.Do("click blueRing2", "wait 0.5");
+		Assert.Equal(1, UIManager.planeUnlock[1]);
+		Assert.DoesNotContain("collider is off", World.Do("click Confirm", "wait 2"));
+		Assert.True(World.Open("SelectLevels_new(Clone)"));
+	}
+
+	[Fact]
 	public void PaidUpgradesPayGoldThenDiamondsAndFullUpgradeEarnsAchievements()
 	{
 		string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".prefs");

@@ -36,9 +36,10 @@ public class ProgressTests : IDisposable
 		World.Do("click 6");
 		Assert.True(EngineHost.QuitRequested);
 
-		World.Start(prefs: prefs);
+		World.Start(UIManager.UISTATE.MainMenu, prefs);
 		Assert.False(UIManager.playMusic);
 		Assert.False(Music.isPlaying);
+		Assert.Equal("MusicOff", On<MainMenu>("MainMenu(Clone)").musicSprite.spriteName);
 	}
 
 	[Fact]
@@ -84,6 +85,16 @@ public class ProgressTests : IDisposable
 		World.Do("wait 1");
 
 		Assert.False(World.Open("About(Clone)"));
+		Assert.True(World.Open("MainMenu(Clone)"));
+	}
+
+	[Fact]
+	public void AchievementsOpenedFromTheMainMenuReturnThere()
+	{
+		World.Start(UIManager.UISTATE.MainMenu);
+
+		Assert.DoesNotContain("Exception", World.Do("click 3", "wait 2", "click Return", "wait 2"));
+		Assert.False(World.Open("Achievement(Clone)"));
 		Assert.True(World.Open("MainMenu(Clone)"));
 	}
 

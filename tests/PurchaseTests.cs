@@ -143,7 +143,7 @@ public class PurchaseTests
 		OpenShop();
 		AndroidActivity.AnswerPaid = true;
 
-		World.Do("click 2", "wait 6");
+		Assert.DoesNotContain("Exception", World.Do("click 2", "wait 6"));
 		Assert.Equal(120, UIManager.diamond);
 		Assert.Equal("d120", GameObject.Find("SelectLevels_new(Clone)/Diamonds/Label").GetComponent<UILabel>().text);
 		World.Do("click Return", "wait 1");
