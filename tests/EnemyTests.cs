@@ -111,13 +111,16 @@ public class EnemyTests
 		World.Level(0);
 		Shielded(12);
 		Assert.NotEmpty(Object.FindObjectsOfType<NpcPlane01>());
+		NpcBattery[] before = Object.FindObjectsOfType<NpcBattery>();
 
 		Bomb();
 
 		NpcBattery[] guns = Object.FindObjectsOfType<NpcBattery>();
 		Assert.NotEmpty(guns);
 		Assert.All(guns, g => Assert.True(g.maxBlood <= 0));
-		Assert.Equal(guns.Length, UIManager.enemyNum[4] + UIManager.enemyNum[5]);
+		// Guns the bomb killed behind the camera may have left with their ground piece since.
+		int gone = before.Count(g => g == null && g.maxBlood <= 0);
+		Assert.Equal(guns.Length + gone, UIManager.enemyNum[4] + UIManager.enemyNum[5]);
 		Assert.True(UIManager.enemyNum[0] + UIManager.enemyNum[1] > 0);
 		Assert.Equal(20 * Kills, UIManager.score);
 	}
@@ -146,6 +149,47 @@ public class EnemyTests
 		Assert.False(World.Open("GameWin(Clone)"));
 		World.Do("wait 8");
 		Assert.True(World.Open("GameWin(Clone)"));
+	}
+
+	[Fact]
+	public void BombingSiteCoinsFlyToThePlaneForTenGoldEach()
+	{
+		World.Level(0);
+		Transform cam = Camera.main.transform;
+		while (!Object.FindObjectsOfType<Props>().Any(p => p.type == 7) && Time.time < 60f)
+		{
+			PCManager.PCManagerScript.InsShield();
+			BuildRay site = Object.FindObjectsOfType<BuildRay>().FirstOrDefault(b => b.enabled);
+			Transform pc = PCManager.PCManagerScript.pcObj;
+			if (site != null)
+			{
+				// The player holds the plane between the camera and the site until it fires.
+				Vector3 d = site.transform.position - cam.position;
+				pc.position = cam.position + d * ((pc.position.y - cam.position.y) / d.y);
+			}
+			EngineHost.Step();
+		}
+		Assert.Equal(10, Object.FindObjectsOfType<Props>().Count(p => p.type == 7));
+		int gold = UIManager.golds;
+		World.Do("wait 4");
+		Assert.DoesNotContain(Object.FindObjectsOfType<Props>(), p => p.type == 7);
+		Assert.Equal(gold + 100, UIManager.golds);
+	}
+
+	[Fact]
+	public void BossDeathDropsItsGoldThatFliesToThePlane()
+	{
+		World.Level(0);
+		Object.FindObjectOfType<NpcCreate>().SendMessage("CreateBoss");
+		World.Do("wait 1");
+		Boss01 boss = Object.FindObjectOfType<Boss01>();
+		boss.ApplyDamage(boss.maxBlood);
+		boss.ApplyDamage(1);
+		int gold = UIManager.golds;
+		World.Do("wait 0.1");
+		Assert.Single(Object.FindObjectsOfType<Props>(), p => p.type == 7);
+		World.Do("wait 4");
+		Assert.Equal(gold + 10, UIManager.golds);
 	}
 
 	[Theory]

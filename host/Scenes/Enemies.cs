@@ -147,6 +147,7 @@ public static class Enemies
 		b.explosion = Effects.Explosion();
 		b.explosionPos = go.transform;
 		b.smoke = Effects.Smoke();
+		b.reward = Planes.GoldPrefab();
 	}
 
 	/// <summary>A boss part: BoxCollision reporting MyDead to the boss, with its own gun.</summary>
@@ -178,7 +179,7 @@ public static class Enemies
 		return Kit.Prefab("Boss01", delegate
 		{
 			GameObject root = EngineHost.NewPrefab("Boss01");
-			root.transform.localPosition = new Vector3(0f, 35f, 22f);
+			root.transform.localPosition = new Vector3(0f, Levels.Height - 25f, 22f);
 			Animation anim = root.AddComponent<Animation>();
 			anim.playAutomatically = false;
 			string[] names = { "idle", "idle0", "idle1" };
@@ -245,7 +246,7 @@ public static class Enemies
 		return Kit.Prefab("Boss05", delegate
 		{
 			GameObject root = EngineHost.NewPrefab("Boss05");
-			root.transform.localPosition = new Vector3(0f, 30f, 45f);
+			root.transform.localPosition = new Vector3(0f, Levels.Height - 30f, 45f);
 			Box(root, new Vector3(16f, 4f, 12f), false);
 			Boss05 b = root.AddComponent<Boss05>();
 			Arm(b, root, 2000);

@@ -9,7 +9,7 @@ using UnityEngine;
 public static partial class Levels
 {
 	public const int Count = 9;
-	public const float Height = 60f;
+	public const float Height = 100f;
 	public const float SegmentLength = 100f;
 
 	public static void Register()

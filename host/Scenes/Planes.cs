@@ -61,6 +61,9 @@ public static partial class Planes
 		{
 			GameObject root = EngineHost.NewPrefab("Wingman0" + (i + 1));
 			Fly(root, i, 0.4f);
+			PlayMusic music = root.AddComponent<PlayMusic>();
+			music.Audio = new AudioClip();
+			music.Audio.name = "wingman";
 			return root;
 		});
 	}
@@ -191,7 +194,9 @@ public static partial class Planes
 			p.Audio.name = "prop";
 			if (type == 7)
 			{
-				root.AddComponent<Rigidbody>();
+				Rigidbody rb = root.AddComponent<Rigidbody>();
+				rb.useGravity = false;
+				rb.drag = 0.5f;
 			}
 			return root;
 		});

@@ -306,6 +306,9 @@ namespace UnityEngine
 		{
 			if (s_DeferDepth > 0)
 				return;
+			ParticleSystem ps = c as ParticleSystem;
+			if (!ReferenceEquals(ps, null) && ps.IsAlive())
+				ps.SetActive(ps.m_GameObject.activeInHierarchy);
 			Behaviour b = c as Behaviour;
 			if (ReferenceEquals(b, null) || !b.IsAlive())
 				return;

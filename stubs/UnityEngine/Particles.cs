@@ -48,30 +48,29 @@ namespace UnityEngine
 		private bool playing;
 		private float playStart;
 		private float stopTime = float.NegativeInfinity;
-		private int stateOwner;
+		[System.NonSerialized]
+		private bool active;
 
-		// With playOnAwake, this system (or a clone of it) plays from the first time it is asked.
-		private void Wake()
+		// With playOnAwake, the system plays from when its object is created or enabled.
+		internal void SetActive(bool value)
 		{
-			if (stateOwner != GetInstanceID())
+			if (value && !active && playOnAwake)
 			{
-				stateOwner = GetInstanceID();
-				playing = playOnAwake;
+				playing = true;
 				playStart = Time.time;
 				stopTime = float.NegativeInfinity;
 			}
+			active = value;
 		}
 
 		public void Play()
 		{
-			Wake();
 			playing = true;
 			playStart = Time.time;
 		}
 
 		public void Stop()
 		{
-			Wake();
 			if (playing)
 			{
 				stopTime = Time.time;
@@ -82,7 +81,6 @@ namespace UnityEngine
 		// Alive while emitting, and afterwards until the last particle's lifetime is over.
 		public bool IsAlive(bool withChildren)
 		{
-			Wake();
 			bool alive;
 			if (playing)
 			{

@@ -226,6 +226,7 @@ namespace UnityEngine
 					continue;
 				if (rb.useGravity)
 					rb.velocity += gravity * deltaTime;
+				rb.velocity *= Math.Max(0f, 1f - rb.drag * deltaTime);
 				if (rb.velocity.sqrMagnitude > 0f)
 					rb.transform.position += rb.velocity * deltaTime;
 			}
