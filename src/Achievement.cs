@@ -201,6 +201,7 @@ public class Achievement : MonoBehaviour
 				    UIManager.isClickButton = true;
                     PlayTP(true, curPage);
 					curButton = "play";
+					prePage = curPage;
 					curPage = 0;
 					if (curPage == 0)
 			               {
@@ -220,6 +221,7 @@ public class Achievement : MonoBehaviour
 					UIManager.isClickButton = true;
                     PlayTP(true, curPage);
 					curButton = "play";
+					prePage = curPage;
 					curPage = 1;
 					if (curPage == 0)
 			               {

@@ -55,6 +55,7 @@ public class Boss : MonoBehaviour {
     /// 降血
     /// </summary>
     public void ApplyDamage(int damage) {
+        maxBlood -= damage;
         if (maxBlood > 0) {
             Flash();
 
@@ -68,7 +69,6 @@ public class Boss : MonoBehaviour {
             }
             isStartCoroutine = true;
             StartCoroutine ("ShowBlood");
-            maxBlood -= damage;
         }
         else {
             StopCoroutine ("FlashChange");

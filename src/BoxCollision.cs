@@ -69,8 +69,7 @@ public class BoxCollision : MonoBehaviour {
 	}
 	
 	void ApplyDamage(int damage){//---blood attenuate
-		// Damage is subtracted after the check, so death runs on the next hit after health reaches
-		// zero or below, not on the hit that empties it.
+		currentBlood-=damage;
 		if(currentBlood>0){//if blood <0,dead
 			Flash();//flash
 			// A running bar is kept and its 2 second timer restarted, so there is only one bar
@@ -86,7 +85,6 @@ public class BoxCollision : MonoBehaviour {
 			}
 			isStartCoroutine=true;
 			StartCoroutine("ShowBlood");
-			currentBlood-=damage;
 		}else{//dead
 			StopCoroutine("FlashChange");
 			StopCoroutine("ShowBlood");

@@ -87,7 +87,7 @@ public class BuildRay : MonoBehaviour {
 				// isWait prevents restarting the fill each frame, and isFaShe prevents a new lock
 				// while a missile is in flight.
 				if(isWait && !isFaShe){
-					StartCoroutine("JinDu",hit.transform.position);//coroutine
+					StartCoroutine("JinDu");//coroutine
 					isWait=false;
 				}
 			}
@@ -124,13 +124,14 @@ public class BuildRay : MonoBehaviour {
 		}
 		jinduBomb.SetActive(false);
 		isFaShe=true;
-		GameObject temp=(GameObject)Instantiate(bombPrefab,hit.point,Quaternion.identity);
+		Vector3 from=hit.point;
+		GameObject temp=(GameObject)Instantiate(bombPrefab,from,Quaternion.identity);
 
 		for(int a = 0;a<70;a++){
 			yield return new WaitForSeconds(0.015f);
 			// The missile goes from where the ray hit the player toward this site; 69 × 0.014 ≈
 			// 0.97, so it stops just short of the site.
-			temp.transform.position=Vector3.Lerp(hit.point,transform.position,a*0.014f);
+			temp.transform.position=Vector3.Lerp(from,transform.position,a*0.014f);
 		}
 
 		//bianqian
@@ -145,7 +146,7 @@ public class BuildRay : MonoBehaviour {
 
 		Destroy(temp);//bomb01
 
-		transform.FindChild("Object08").renderer.material.shader= Shader.Find (" Diffuse");
+		transform.FindChild("Object08").renderer.material.shader= Shader.Find ("Diffuse");
 		transform.FindChild("Object08").renderer.material.color=Color.gray;
 
 		Instantiate(smoke02,transform.position,Quaternion.identity);

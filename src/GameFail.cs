@@ -46,7 +46,7 @@ public class GameFail : IgnoreTimeScale
         Time.timeScale = UIManager.UIManagerScript.scaleTime;
         curButton = "init";
         // The scaleTime assignment above is overwritten at once; the game stays frozen until a
-        // revive or a return restores scaleTime.
+        // revive, a restart or a return restores scaleTime.
         Time.timeScale = 0;
         // Input is locked until the opening tween finishes and AnimaFinish runs with curButton
         // still "init".
@@ -265,6 +265,7 @@ public class GameFail : IgnoreTimeScale
         tra.position = new Vector3(-342.4666f, -303.0403f, -1037.841f);
         tra.rotation = Quaternion.Euler(334.1082f, 9.640488f, 4.180994f);
         UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.SelectPlane);
+        Time.timeScale = UIManager.UIManagerScript.scaleTime;
     }
     private IEnumerator Return()
     {

@@ -813,7 +813,7 @@ public class GameRun : MonoBehaviour
 		{
 			curScore = UIManager.score;
 			
-			scoreLabel.text = curScore.ToString();
+			scoreLabel.text = "[4F2F4F]得分 ：" + curScore.ToString();
 		}
 
 	}

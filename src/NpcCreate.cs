@@ -31,7 +31,7 @@ public class NpcCreate : MonoBehaviour {
 			// With the default bossTime of 180 this fires at 177 seconds.
 			Invoke ("CreateBlood", bossTime-3f);
 		}
-		StartCoroutine ("CreatePlane", 0f);
+		StartCoroutine ("CreatePlane");
 		if (GameRun.isGuideStart == 0) {
 			// The repeating spawn is registered as CreatPlane2, so CancelInvoke("CreatePlane2") in
 			// CreateBoss does not stop it; only the bare CancelInvoke() does.

@@ -106,7 +106,7 @@ public class PlaneCtrl : MonoBehaviour {
             else if (Input.GetTouch(0).phase == TouchPhase.Stationary) {
                 deltaPosition = Vector3.zero;
             }
-            else if (Input.GetTouch(0).phase == TouchPhase.Ended) {
+            else if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled) {
                 deltaPosition = Vector3.zero;
                 isBegan = false;
                 if (Input.touchCount > 0) {

@@ -336,22 +336,22 @@ public class SelectLevels : MonoBehaviour
 
 		case "_arrows_left":
 
-			if (UIManager.curLevelID != 0)
+			if (UIManager.curLevelID != 0 && writeOverIsCanClickButton)
 			{
 
 				UIManager.curLevelID --;
+				ChangeFlag();
 	
 			}
 			break;
 
 		case "_arrows_right":
 
-			// The right arrow can reach 8, but Start and ChangeFlag reset any id above 7 back to
-			// 0.
-			if (UIManager.curLevelID != 8)
+			if (UIManager.curLevelID != 7 && writeOverIsCanClickButton)
 			{
 
 				UIManager.curLevelID++;
+				ChangeFlag();
 
 			}
 
@@ -506,11 +506,6 @@ public class SelectLevels : MonoBehaviour
 		if(UIManager.curLevelID>7){
 			UIManager.curLevelID=0;
 		}
-		// Levels 5-8 sit on the second page, so the strip is shifted to x = -380 to show them.
-		if (UIManager.curLevelID >= 4)
-		{
-			MoveXParent.localPosition=new Vector3(-400+20,MoveXParent.localPosition.y,MoveXParent.localPosition.z);
-		}
 		RingMat=RingScale.gameObject.GetComponent<UITexture>().material;
 		goldsAndDiamond[0].text="c"+UIManager.golds;
 		goldsAndDiamond[1].text = "d" + UIManager.diamond;
@@ -529,6 +524,11 @@ public class SelectLevels : MonoBehaviour
 			{
 				UIManager.curLevelID=i;
 			}
+		}
+		// Levels 5-8 sit on the second page, so the strip is shifted to x = -380 to show them.
+		if (UIManager.curLevelID >= 4)
+		{
+			MoveXParent.localPosition=new Vector3(-400+20,MoveXParent.localPosition.y,MoveXParent.localPosition.z);
 		}
 	
 		ChangeFlag();

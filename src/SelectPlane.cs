@@ -114,6 +114,7 @@ public class SelectPlane : UnityEngine.MonoBehaviour
         planeAnima = "plane01";
         curCoins = UIManager.golds;
         coinsLabel.text = "c" + curCoins;
+        curDiamonds = UIManager.diamond;
         diamondLabel.text = "d" + UIManager.diamond;
         UIManager.pcPosition = pcPosition;
         int fa = PCManager.PCManagerScript.pc[curPlane].fireAttFull - PCManager.PCManagerScript.pc[curPlane].fireAtt;

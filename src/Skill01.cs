@@ -12,7 +12,8 @@ public class Skill01 : MonoBehaviour {
 
     void OnEnable() {
         // Checks once a second, after a 1 s delay, whether the bomb has left the top of the
-        // screen. Each enable adds another repeating call.
+        // screen.
+        CancelInvoke("OutScreen");
         InvokeRepeating("OutScreen", 1, 1);
     }
 

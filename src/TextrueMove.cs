@@ -14,9 +14,9 @@ public class TextrueMove : MonoBehaviour {
         if (t > 0.01)
         {
 			 
-            // Scaling by deltaTime*60 makes u and v per-1/60-second steps. For example, u=-0.002
-            // with scale 1 moves -0.12 per second.
-            os = new Vector2 (os.x + u * scale * Time.deltaTime * 60, os.y + v * scale * Time.deltaTime * 60);
+            // Scaling the time gathered in t by 60 makes u and v per-1/60-second steps. For example,
+            // u=-0.002 with scale 1 moves -0.12 per second.
+            os = new Vector2 (os.x + u * scale * t * 60, os.y + v * scale * t * 60);
              mat.SetTextureOffset ("_MainTex", os);
 			 t = 0;
         }

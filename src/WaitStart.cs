@@ -49,10 +49,11 @@ public class WaitStart : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The fade material and the achievement badge are set only after a 0.5 s delay.
+	/// The achievement badge is set only after a 0.5 s delay.
 	/// </summary>
 	IEnumerator Start() {
 		UIManager.UIManagerScript.PlayMusic(0);
+		ScaleStart_Material = ScaleStart.gameObject.GetComponent<UITexture>().material;
 		// The UIAnimaTag object is looked up once and then kept in UIManager.
 		if(UIManager.uiAnimaObj == null) {
 			UIManager.uiAnimaObj = GameObject.FindGameObjectWithTag("UIAnimaTag");
@@ -61,7 +62,6 @@ public class WaitStart : MonoBehaviour {
 		UIManager.isClickButton = false;
 		yield return new WaitForSeconds (0.5f);
 		
-		ScaleStart_Material = ScaleStart.gameObject.GetComponent<UITexture>().material;
 		changeAchievment();
 	}
 	

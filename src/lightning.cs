@@ -15,6 +15,7 @@ public class lightning : MonoBehaviour {
 	/// Builds a fresh quad from pos[0] to pos[1], two units wide in x, with normals pointing up.
 	/// </summary>
 	void ChangeSprite () {
+		Destroy (GetComponent<MeshFilter> ().mesh);
 		Mesh mesh = new Mesh ();
 		GetComponent<MeshFilter> ().mesh = mesh;
 		Vector2[] uvs = new Vector2[4];

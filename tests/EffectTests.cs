@@ -26,7 +26,8 @@ public class EffectTests
 		Assert.Equal(3.6f, shadow.localScale.x, 3);
 
 		lightning bolt = Object.FindObjectOfType<lightning>();
-		Vector2[] uv = bolt.GetComponent<MeshFilter>().mesh.uv;
+		Mesh shown = bolt.GetComponent<MeshFilter>().mesh;
+		Vector2[] uv = shown.uv;
 		Assert.Equal(bolt.index / 6f, uv[0].y, 3);
 		Assert.Equal(new Vector2(0.25f, 0.25f), One<SequenceMap>("Flame").material.GetTextureScale("_MainTex"));
 
@@ -34,6 +35,8 @@ public class EffectTests
 		Quaternion aim = gun.gunAxis.rotation;
 		World.Do("wait 0.2");
 		Assert.NotEqual(aim, gun.gunAxis.rotation);
+		Assert.True(shown == null);
+		Assert.True(bolt.GetComponent<MeshFilter>().mesh != null);
 		gun.SendMessage("ApplyDamage", 100);
 		World.Do("wait 0.2");
 		ExploControl explosion = Object.FindObjectOfType<ExploControl>();

@@ -184,7 +184,6 @@ public class EnemyTests
 		World.Do("wait 1");
 		Boss01 boss = Object.FindObjectOfType<Boss01>();
 		boss.ApplyDamage(boss.maxBlood);
-		boss.ApplyDamage(1);
 		int gold = UIManager.golds;
 		World.Do("wait 0.1");
 		Assert.Single(Object.FindObjectsOfType<Props>(), p => p.type == 7);

@@ -149,6 +149,15 @@ public class HangarTests
 
 		World.Do("click Level2", "click Level3");
 		Assert.Equal(1, UIManager.curLevelID);
+		World.Do("wait 3", "click _arrows_right");
+		Assert.Equal(2, UIManager.curLevelID);
+		Assert.True(World.Open("SelectLevels_new(Clone)/Strip/Level3/select"));
+		Assert.Contains("夜袭", UIManager.UIManagerScript.uiParent.Find("SelectLevels_new(Clone)/LevelText/title").GetComponent<UILabel>().text);
+		for (int i = 0; i < 6; i++)
+		{
+			World.Do("wait 3", "click _arrows_right");
+		}
+		Assert.Equal(7, UIManager.curLevelID);
 		World.Do("wait 3", "click Go");
 		Assert.True(World.Open("Billing_new2(Clone)"));
 		Assert.Equal(1, UIManager.BillingState);

@@ -54,7 +54,7 @@ public class PlayerTests
 		World.Do("wait 0.5");
 
 		Assert.Equal("25", Label("Top/Gold"));
-		Assert.Equal("40", Label("Top/Score"));
+		Assert.Equal("[4F2F4F]得分 ：40", Label("Top/Score"));
 		Assert.Equal("7", Label("Top/Diamond"));
 		Assert.True(PCManager.blood < 100);
 		Assert.Equal(PCManager.blood / 100f, GameRun.gamerun.bloodObj.fillAmount, 2);

@@ -57,7 +57,7 @@ public class YWTest : MonoBehaviour
 			UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.GamePause);
 		}
 		if (Input.GetKeyDown (KeyCode.F)) {
-			print ("preUIstate : " + UIManager.UIManagerScript.preUIState + " ;   UIstate : " + UIManager.UIManagerScript.uiState + "  *******   PCstate : " + PCManagerScript.pcState + "  ********   UIGuiType  : " + UIManager.UIManagerScript.currentGuiType + " PCID : +UIManager.curPlaneID  ********   钻石  : " + UIManager.diamond + "   **  金币： " + UIManager.golds);
+			print ("preUIstate : " + UIManager.UIManagerScript.preUIState + " ;   UIstate : " + UIManager.UIManagerScript.uiState + "  *******   PCstate : " + PCManagerScript.pcState + "  ********   UIGuiType  : " + UIManager.UIManagerScript.currentGuiType + " PCID : " + PCManagerScript.currentPC + "  ********   钻石  : " + UIManager.diamond + "   **  金币： " + UIManager.golds);
 		}
 		if (Input.GetKeyDown (KeyCode.W)) {
 			UIManager.isGuideFinished = 1;
