@@ -192,7 +192,6 @@ public class Billing : MonoBehaviour
     }
     private void ChangeDiamond()
     {
-        GameObject diamond = GameObject.Find("SelectPlane_new(Clone)");
-        diamond.SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
+        GameObject.Find("SelectPlane_new(Clone)").SendMessage("ChangeDiamond", SendMessageOptions.RequireReceiver);
     }
 }

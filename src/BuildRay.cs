@@ -138,7 +138,7 @@ public class BuildRay : MonoBehaviour {
 		Destroy(biaoqian.gameObject);
 		//effect
 		Vector3 dir=(transform.position-Camera.main.transform.position).normalized;
-		GameObject temp2= (GameObject)Instantiate(effectPrefab,Camera.main.transform.position+dir*60,Quaternion.identity);
+		Instantiate(effectPrefab,Camera.main.transform.position+dir*60,Quaternion.identity);
 		audioClip=UIManager.UIManagerScript.audioClipboom;
 		if((audioClip!=null)&&UIManager.playMusic){
 			NGUITools.PlaySound(audioClip,1,1);
@@ -150,10 +150,8 @@ public class BuildRay : MonoBehaviour {
 		transform.FindChild("Object08").renderer.material.color=Color.gray;
 
 		Instantiate(smoke02,transform.position,Quaternion.identity);
-		// temp3 is computed but not used.
-		Vector3 temp3=transform.position+(Camera.mainCamera.transform.position-transform.position)*(70-transform.position.y)/(Camera.main.transform.position.y-transform.position.y);
 		for(int i=0;i<10;i++){
-			GameObject goldObj=ObjectBuffer.InstantiateObject(goldPrefab, transform.position, Quaternion.identity) as GameObject;
+			GameObject goldObj=ObjectBuffer.InstantiateObject(goldPrefab, transform.position, Quaternion.identity);
 			goldObj.GetComponent<Props>().type=7;
 		}
 

@@ -205,9 +205,7 @@ public class GameRun : MonoBehaviour
 	{
 		for(int i = 0; i < 11; i++)
 		{
-			var getSprite = alpha[i].gameObject.GetComponent<UITexture>();
-			
-			getSprite.color = new Color(1, 1, 1, 0);
+			alpha[i].gameObject.GetComponent<UITexture>().color = new Color(1, 1, 1, 0);
 			
 		}
 		
@@ -370,9 +368,7 @@ public class GameRun : MonoBehaviour
 	
 	void ResetEnd(TweenPosition tp)
 	{
-		Vector3 endPosition = tp.to;
-		
-		tp.gameObject.transform.localPosition = endPosition;
+		tp.gameObject.transform.localPosition = tp.to;
 	}
 	
 	/// <summary>
@@ -537,7 +533,7 @@ public class GameRun : MonoBehaviour
 					else if(UIManager.skillNum[0] > 0)
 					{
 						stopTexture[6].color = new Color(1, 1, 1, 0);
-						(stopTexture[6].GetComponent<TweenAlpha>() as TweenAlpha).Play(false);
+						stopTexture[6].GetComponent<TweenAlpha>().Play(false);
 						continue;
 					}
 				}
@@ -566,7 +562,7 @@ public class GameRun : MonoBehaviour
 					{
 						uilabel[0].color = new Color(1,1,1, 1);
 						
-						(uilabel[0].GetComponent<TweenAlpha>() as TweenAlpha).Play(true);
+						uilabel[0].GetComponent<TweenAlpha>().Play(true);
 						
 						uilabel[0].text = "x" + UIManager.skillNum[0].ToString();
 					}
@@ -1056,9 +1052,7 @@ public class GameRun : MonoBehaviour
 				
 				flag1 = false;
 				
-				GameObject fuL = GameObject.Find("Guide(Clone)");
-				
-				Destroy(fuL);
+				Destroy(GameObject.Find("Guide(Clone)"));
 				
 				StartCoroutine(getProp());
 			}
@@ -1075,9 +1069,7 @@ public class GameRun : MonoBehaviour
 		{
 			UIManager.isGuidePlaneMove = true;
 		
-			GameObject fuL = GameObject.Find("Guide(Clone)");
-			
-			Destroy(fuL);
+			Destroy(GameObject.Find("Guide(Clone)"));
 			
 			Time.timeScale = UIManager.UIManagerScript.scaleTime;
 			

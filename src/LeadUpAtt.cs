@@ -322,9 +322,8 @@ public class LeadUpAtt : MonoBehaviour
         _max.alpha = 0.0f;
 		if(_value >= 3)
 		{
-			// The cast applies to the array element before the multiply. This shows both the coin
-			// price and the diamond price.
-			_label.text = "c" + (int)PCManager.PCManagerScript.pc[curPlane].Damonds[5 -_value] * 1000 + "ord" + (int)PCManager.PCManagerScript.pc[curPlane].Damonds[5 -_value];
+			// This shows both the coin price and the diamond price.
+			_label.text = "c" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 -_value] * 1000 + "ord" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 -_value];
 		}
         else if (_value == 1 )
         {

@@ -39,8 +39,7 @@ public class Loading : MonoBehaviour {
 	
 	private void ChangeText(){
 		
-		int Index = Random.Range(0,10);
-		textLabel.text = "[0cff00]"+textString[Index];
+		textLabel.text = "[0cff00]"+textString[Random.Range(0,10)];
 	}
 	
 	

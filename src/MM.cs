@@ -28,7 +28,7 @@ public class MM : MonoBehaviour {
                 Init();
             }
             print(getMMProductRmb(ID) + "==" + getMMProductCodeName(ID));
-            int re = currActivity.Call<int>("showPaySDK", "UIManager", "paycode", string.Empty, getMMProductRmb(ID), getMMProductCodeName(ID));
+            currActivity.Call<int>("showPaySDK", "UIManager", "paycode", string.Empty, getMMProductRmb(ID), getMMProductCodeName(ID));
             statistics(getMMProductCodeName(ID), getMMProductCodeName(ID), "1");
         }
     }
@@ -39,7 +39,7 @@ public class MM : MonoBehaviour {
                 init = true;
                 Init();
             }
-            int re = currActivity.Call<int>("StaticBaiDu", "UIManager", "paycode", model, Action, Num);
+            currActivity.Call<int>("StaticBaiDu", "UIManager", "paycode", model, Action, Num);
         }
     }
 
@@ -49,7 +49,7 @@ public class MM : MonoBehaviour {
                 init = true;
                 Init();
             }
-            int re = currActivity.Call<int>("setSimType", "UIManager", "SimType");
+            currActivity.Call<int>("setSimType", "UIManager", "SimType");
         }
     }
 
@@ -59,7 +59,7 @@ public class MM : MonoBehaviour {
                 init = true;
                 Init();
             }
-            int re = currActivity.Call<int>("getSendCode", "UIManager", "DuiHuanCode");
+            currActivity.Call<int>("getSendCode", "UIManager", "DuiHuanCode");
         }
     }
     public static void showDuiHuan()
@@ -69,7 +69,7 @@ public class MM : MonoBehaviour {
                 init = true;
                 Init();
             }
-            int re = currActivity.Call<int>("ShowDuiHuan", "MainMenu", "DuiHuanResult");
+            currActivity.Call<int>("ShowDuiHuan", "MainMenu", "DuiHuanResult");
         }
     }
 

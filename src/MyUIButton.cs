@@ -44,7 +44,7 @@ public class MyUIButton : MonoBehaviour
 					ts.method = UITweener.Method.EaseInOut;
 				}
 				 
-	        		if ((bool)audioClip&& UIManager.playMusic)NGUITools.PlaySound(audioClip, 1f, 1f);
+	        		if (audioClip && UIManager.playMusic)NGUITools.PlaySound(audioClip, 1f, 1f);
 			}
 			else
 			{	

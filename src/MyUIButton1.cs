@@ -27,7 +27,7 @@ public class MyUIButton1 : MonoBehaviour
 				if(gameObject.name != "bg"){
 					Send1();
 				}
-			    if ((bool)audioClip&& UIManager.playMusic)NGUITools.PlaySound(audioClip, 1f, 1f);
+			    if (audioClip && UIManager.playMusic)NGUITools.PlaySound(audioClip, 1f, 1f);
 				if(!UIManager.isClickButton ){
 					Send("down");
 				}

@@ -141,8 +141,7 @@ public class Props : MonoBehaviour {
 		Vector3 screenPos = UIManager.UIManagerScript.gameCamera.WorldToScreenPoint(thisTransform.position);
 	    Vector3 newScreenPos = UIManager.UIManagerScript.uiCamera.ScreenToWorldPoint(screenPos);
 
-		Transform textObj;
-		textObj = Instantiate(textEffect) as Transform;
+		Transform textObj = Instantiate(textEffect) as Transform;
 		textObj.parent = UIManager.UIManagerScript.texEffectsParent;
         textObj.position = new Vector3(newScreenPos.x, newScreenPos.y, 0);
 	}

@@ -582,12 +582,9 @@ public class SelectPlane : UnityEngine.MonoBehaviour
             NGUITools.SetActive(shine[2].gameObject, true);
             // The shine marker sits at the bar's filled end. For example, a fill of 0.5 puts it at
             // x = 112 (0.5 * 220 + 2).
-            UnityEngine.Vector3 tPV = new UnityEngine.Vector3(fire.fillAmount * 220f + 2f, 0, 0);
-            shine[0].localPosition = tPV;
-            tPV = new UnityEngine.Vector3(dodge.fillAmount * 220f + 2f, 0, 0);
-            shine[1].localPosition = tPV;
-            tPV = new UnityEngine.Vector3(armor.fillAmount * 220f + 2f, 0, 0);
-            shine[2].localPosition = tPV;
+            shine[0].localPosition = new UnityEngine.Vector3(fire.fillAmount * 220f + 2f, 0, 0);
+            shine[1].localPosition = new UnityEngine.Vector3(dodge.fillAmount * 220f + 2f, 0, 0);
+            shine[2].localPosition = new UnityEngine.Vector3(armor.fillAmount * 220f + 2f, 0, 0);
             for (int i = 0; i < upSprite01.Length; i++)
             {
                 // Lights 5 - gap pips. For example, a gap of 2 lights upSprite[0..2], one pip per
