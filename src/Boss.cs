@@ -19,7 +19,7 @@ public class Boss : MonoBehaviour {
     bool                      isStartCoroutine;
     float                     maxBloodnum;
     Ray                       ray;
-    float                     a;
+    float                     angle;
 
 
     /// <summary>
@@ -107,7 +107,7 @@ public class Boss : MonoBehaviour {
 
     public Vector3 Perspective(Vector3 targetPos) {
         ray = new Ray (UIManager.UIManagerScript.gameCameraTrans.position, targetPos - UIManager.UIManagerScript.gameCameraTrans.position);
-        a = Vector3.Angle (ray.direction, Vector3.down);
-        return ray.GetPoint (30 / Mathf.Cos (a / 180 * 3.1415926f));
+        angle = Vector3.Angle (ray.direction, Vector3.down);
+        return ray.GetPoint (30 / Mathf.Cos (angle / 180 * 3.1415926f));
     }
 }

@@ -125,13 +125,13 @@ public class BuildRay : MonoBehaviour {
 		jinduBomb.SetActive(false);
 		isFaShe=true;
 		Vector3 from=hit.point;
-		GameObject temp=(GameObject)Instantiate(bombPrefab,from,Quaternion.identity);
+		GameObject bomb=(GameObject)Instantiate(bombPrefab,from,Quaternion.identity);
 
 		for(int a = 0;a<70;a++){
 			yield return new WaitForSeconds(0.015f);
 			// The missile goes from where the ray hit the player toward this site; 69 × 0.014 ≈
 			// 0.97, so it stops just short of the site.
-			temp.transform.position=Vector3.Lerp(from,transform.position,a*0.014f);
+			bomb.transform.position=Vector3.Lerp(from,transform.position,a*0.014f);
 		}
 
 		//bianqian
@@ -144,7 +144,7 @@ public class BuildRay : MonoBehaviour {
 			NGUITools.PlaySound(audioClip,1,1);
 		}
 
-		Destroy(temp);//bomb01
+		Destroy(bomb);//bomb01
 
 		transform.FindChild("Object08").renderer.material.shader= Shader.Find ("Diffuse");
 		transform.FindChild("Object08").renderer.material.color=Color.gray;

@@ -28,7 +28,7 @@ public class GameRun : MonoBehaviour
 	
 	private string[] fireName = new string[] {"M", "L", "A"};
 	
-	private int preFireName = -1;
+	private int preFireType = -1;
 	
 	private int curLife;
 	
@@ -191,7 +191,7 @@ public class GameRun : MonoBehaviour
 	
 	private int curDiamond;
 
-	private bool flag3;
+	private bool billingOpened;
 	
 	private float bFlash;
 	
@@ -245,11 +245,11 @@ public class GameRun : MonoBehaviour
 	/// </summary>
 	void ChangeFireType()
 	{
-		if(PCManager.PCManagerScript.pc[PCManager.PCManagerScript.currentPC].fireType != preFireName)
+		if(PCManager.PCManagerScript.pc[PCManager.PCManagerScript.currentPC].fireType != preFireType)
 		{
-			preFireName = PCManager.PCManagerScript.pc[PCManager.PCManagerScript.currentPC].fireType;
+			preFireType = PCManager.PCManagerScript.pc[PCManager.PCManagerScript.currentPC].fireType;
 			
-			fireSprite.spriteName = fireName[preFireName];
+			fireSprite.spriteName = fireName[preFireType];
 		}
 	}
 	
@@ -279,11 +279,11 @@ public class GameRun : MonoBehaviour
 		}
 		else if(PCManager.blood <= 40)
 		{
-			 boodTime += Time.deltaTime;
+			 bloodTipTime += Time.deltaTime;
 			
-			if(boodTime >= 10f)
+			if(bloodTipTime >= 10f)
 			{
-				boodTime = 0;
+				bloodTipTime = 0;
 				
 				skillTipType = 1;
 			
@@ -305,7 +305,7 @@ public class GameRun : MonoBehaviour
 	/// Starts at 10 so the first low-health hint appears on the first eligible frame without
 	/// waiting.
 	/// </summary>
-	private float boodTime = 10f;
+	private float bloodTipTime = 10f;
 	
 	private bool skillTip;
 	
@@ -401,31 +401,31 @@ public class GameRun : MonoBehaviour
 	{
 		planeMenuTransform();
 		
-		GameObject isYW = GameObject.Find("Guide(Clone)");
+		GameObject guide = GameObject.Find("Guide(Clone)");
 		
-		Debug.Log(isYW);
+		Debug.Log(guide);
 		
-		isYW.SendMessage("fingerBombComplete", planeMenuPosition.localPosition, SendMessageOptions.DontRequireReceiver);
+		guide.SendMessage("fingerBombComplete", planeMenuPosition.localPosition, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	void fingerUpPos()
 	{
 		planeMenuTransform();
 		
-		GameObject isYW = GameObject.Find("Guide(Clone)");
+		GameObject guide = GameObject.Find("Guide(Clone)");
 		
-		Debug.Log(isYW);
+		Debug.Log(guide);
 	
-		isYW.SendMessage("fingerUpComplete", planeMenuPosition.localPosition, SendMessageOptions.DontRequireReceiver);
+		guide.SendMessage("fingerUpComplete", planeMenuPosition.localPosition, SendMessageOptions.DontRequireReceiver);
 	}
 	
-	private bool flag = true;
+	private bool bombGuidePending = true;
 	
 	bool isRengZha = true;
 	
-	bool flag5 = true;
+	bool bloodFillPending = true;
 	
-	bool flag1 = true;
+	bool fingerGuidePending = true;
 	
 	private string touchState = "down";
 	
@@ -662,7 +662,7 @@ public class GameRun : MonoBehaviour
 	
 	void useBomb()
 	{
-		if(flag)
+		if(bombGuidePending)
 		{
 			UIManager.UIManagerScript.currentGuiType = GuideType.useBombSkill;
 			
@@ -670,7 +670,7 @@ public class GameRun : MonoBehaviour
 			
 			UIManager.UIManagerScript.uiState = UIManager.UISTATE.GameRun;	
 			
-			flag = false;
+			bombGuidePending = false;
 		}
 	}
 	
@@ -721,7 +721,7 @@ public class GameRun : MonoBehaviour
 		if(UIManager.isGuideFinished == 0 && UIManager.UIManagerScript.uiState == UIManager.UISTATE.GameRun)
 		{
 			// The bomb tutorial step starts at z 270, only after the previous guide object is
-			// gone. useBomb fires it once through flag.
+			// gone. useBomb fires it once through bombGuidePending.
 			if(Control.position.z >= 270f && UIManager.curLevelID == 0 && UIManager.planeXY.y < Screen.height && UIManager.UIManagerScript.currentGuiType == GuideType.nextText && GameObject.Find("Guide(Clone)") == null)
 			{
 				useBomb();				
@@ -841,15 +841,15 @@ public class GameRun : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Runs the fill only once per scene (flag5), and never on the first tutorial level.
+	/// Runs the fill only once per scene (bloodFillPending), and never on the first tutorial level.
 	/// </summary>
 	void StartBloodAdd()
 	{
 		if(UIManager.isGuideFinished == 1 || UIManager.curLevelID != 0)
 		{
-			if(flag5)
+			if(bloodFillPending)
 			{
-				flag5 = false;
+				bloodFillPending = false;
 				
 				iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", 1,"time", 1f, "easetype", iTween.EaseType.linear, "onupdate", "BloodUpdate"));
 			}
@@ -861,15 +861,16 @@ public class GameRun : MonoBehaviour
 		bloodObj.fillAmount = v;
 	}
 	
-	float a;
-	float b;
-	float v;
-	int c;
+	float angle;
+	float targetAngle;
+	float angleSpeed;
+	int angleDirection;
 	
 	/// <summary>
-	/// Health bar logic. fillAmount follows PCManager.blood directly on the 0..100 scale. b is the
-	/// target angle, 0 at full health and 270 at zero. For example, blood 40 gives b = (60/100)*270
-	/// = 162. a moves toward b in the direction stored in c (1 up, 2 down, 0 idle).
+	/// Health bar logic. fillAmount follows PCManager.blood directly on the 0..100 scale.
+	/// targetAngle is 0 at full health and 270 at zero. For example, blood 40 gives targetAngle =
+	/// (60/100)*270 = 162. angle moves toward targetAngle in the direction stored in
+	/// angleDirection (1 up, 2 down, 0 idle).
 	/// </summary>
 	void Blood()
 	{
@@ -882,57 +883,57 @@ public class GameRun : MonoBehaviour
 			
 			bloodObj.fillAmount = (float)curBlood / 100;
 			
-			b = ((100 - curBlood)/ 100f) * 270;
+			targetAngle = ((100 - curBlood)/ 100f) * 270;
 			
-			if(a < 0)
+			if(angle < 0)
 			{
-				a = 360 - a;
+				angle = 360 - angle;
 			}
 			
-			if(b > 270)
+			if(targetAngle > 270)
 			{
-				b = 270;
+				targetAngle = 270;
 			}
 			
-			if(a <= b)
+			if(angle <= targetAngle)
 			{
-				c = 1;
+				angleDirection = 1;
 				
-				// v is the full gap between a and b, so a moves at v per second and covers the gap
+				// angleSpeed is the full gap between angle and targetAngle, so angle covers the gap
 				// in about one second whatever its size. For example, from 0 to 162 takes 1 s at
 				// 162 degrees per second.
-				v = b - a;
+				angleSpeed = targetAngle - angle;
 			}
 			else
 			{
-				c = 2;
+				angleDirection = 2;
 				
-				v = a - b;
+				angleSpeed = angle - targetAngle;
 			}
 			
 		}
-		switch(c)
+		switch(angleDirection)
 		{
 		case 1:
-			a += Time.deltaTime * v;
+			angle += Time.deltaTime * angleSpeed;
 			
 			// Clamping to b and setting c to 0 stops the step from overshooting on a long frame.
-			if(a >= b)
+			if(angle >= targetAngle)
 			{
-				a = b;
+				angle = targetAngle;
 				
-				c = 0;
+				angleDirection = 0;
 			}
 			break;
 			
 		case 2:
-			a -= Time.deltaTime * v;
+			angle -= Time.deltaTime * angleSpeed;
 			
-			if(a <= b)
+			if(angle <= targetAngle)
 			{
-				a = b;
+				angle = targetAngle;
 				
-				c = 0;
+				angleDirection = 0;
 			}
 			break;
 		}
@@ -1038,7 +1039,7 @@ public class GameRun : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// flag1 makes this run only once. It removes the current guide and queues the getProp step.
+	/// fingerGuidePending makes this run only once. It removes the current guide and queues the getProp step.
 	/// </summary>
 	void CloseFinger()
 	{
@@ -1046,11 +1047,11 @@ public class GameRun : MonoBehaviour
 		
 		if(UIManager.UIManagerScript.currentGuiType == GuideType.getProp || UIManager.UIManagerScript.currentGuiType == GuideType.fingerUpAnimation)
 		{
-			if(flag1)
+			if(fingerGuidePending)
 			{
 				UIManager.isGuidePlaneMove = true;
 				
-				flag1 = false;
+				fingerGuidePending = false;
 				
 				Destroy(GameObject.Find("Guide(Clone)"));
 				
@@ -1235,7 +1236,7 @@ public class GameRun : MonoBehaviour
 				else if((bombTime + 6f <= Time.time))
 				{
 					
-					flag3 = true;
+					billingOpened = true;
 					
 					UIManager.BillingState = 2;
 					
@@ -1289,7 +1290,7 @@ public class GameRun : MonoBehaviour
 					else if((wingmanTime + 12f <= Time.time))
 					{
 						
-						flag3 = true;
+						billingOpened = true;
 						
 						UIManager.BillingState = 2;
 					
@@ -1305,7 +1306,7 @@ public class GameRun : MonoBehaviour
 				if(UIManager.isGuideFinished == 0 && UIManager.curLevelID == 0)
 				{
 					
-					if(flag1 && GameObject.Find("Guide(Clone)") != null)
+					if(fingerGuidePending && GameObject.Find("Guide(Clone)") != null)
 					{
 						CloseFinger();
 					}
@@ -1321,7 +1322,7 @@ public class GameRun : MonoBehaviour
 				if(UIManager.isGuideFinished == 0 && UIManager.curLevelID == 0)
 				{
 					
-					if(flag1 && GameObject.Find("Guide(Clone)") != null)
+					if(fingerGuidePending && GameObject.Find("Guide(Clone)") != null)
 					{
 						CloseFinger();
 					}
@@ -1337,7 +1338,7 @@ public class GameRun : MonoBehaviour
 				
 				if(UIManager.isGuideFinished == 0 && UIManager.curLevelID == 0)
 				{
-					if(flag1 && GameObject.Find("Guide(Clone)") != null)
+					if(fingerGuidePending && GameObject.Find("Guide(Clone)") != null)
 					{
 						CloseFinger();
 					}
@@ -1448,13 +1449,13 @@ public class GameRun : MonoBehaviour
 					// Type 4 is the bundle. SkillMessage adds 5 to all four counters for it.
 					skillTipType = 4;
 					
-					GameObject skillTipObj = Instantiate(superGiftObj) as GameObject;
+					GameObject superGift = Instantiate(superGiftObj) as GameObject;
 			
-					skillTipObj.transform.parent = UIManager.UIManagerScript.uiParent;
+					superGift.transform.parent = UIManager.UIManagerScript.uiParent;
 			
-					skillTipObj.transform.localPosition = new Vector3(0, 0, -10);
+					superGift.transform.localPosition = new Vector3(0, 0, -10);
 							
-					skillTipObj.transform.localScale = Vector3.one;
+					superGift.transform.localScale = Vector3.one;
 				}
 				break;
 			

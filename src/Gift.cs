@@ -16,7 +16,7 @@ public class Gift : MonoBehaviour {
 	private string ml;
 	private string sl;
 	private int coins;
-	private int coins1;
+	private int nextCoins;
 	
 	
 	
@@ -69,7 +69,7 @@ public class Gift : MonoBehaviour {
 	}
 	
 	private void GetCoins(){
-		// The first three claims pay the fixed table entries in order; coins1 holds the amount of
+		// The first three claims pay the fixed table entries in order; nextCoins holds the amount of
 		// the following claim.
 		if(UIManager.getGiftIndex < 3){
 			UIManager.giftTime = UIManager.getGiftTime[UIManager.getGiftIndex];
@@ -79,10 +79,10 @@ public class Gift : MonoBehaviour {
 			UIManager.getGiftIndex++;
 			
 			if(UIManager.getGiftIndex == 3){
-				coins1 = UIManager.getGiftCoins[0] + UIManager.getGiftCoins[1] + UIManager.getGiftCoins[2];
+				nextCoins = UIManager.getGiftCoins[0] + UIManager.getGiftCoins[1] + UIManager.getGiftCoins[2];
 			}
 			else{
-				coins1 = UIManager.getGiftCoins[UIManager.getGiftIndex];
+				nextCoins = UIManager.getGiftCoins[UIManager.getGiftIndex];
 			}
 			
 		}
@@ -101,7 +101,7 @@ public class Gift : MonoBehaviour {
 			UIManager.getGiftCoins[0] = UIManager.getGiftCoins[1];	
 			UIManager.getGiftCoins[1] = UIManager.getGiftCoins[2];
 			UIManager.getGiftCoins[2] = coins;
-			coins1 = UIManager.getGiftCoins[0] + UIManager.getGiftCoins[1] + UIManager.getGiftCoins[2];
+			nextCoins = UIManager.getGiftCoins[0] + UIManager.getGiftCoins[1] + UIManager.getGiftCoins[2];
 		}
 		
 		Init();

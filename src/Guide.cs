@@ -124,17 +124,17 @@ public class Guide : MonoBehaviour {
 		}
 	}
 	
-	void fingerBombComplete(Vector3 vec){
+	void fingerBombComplete(Vector3 planePos){
 		// Places the finger tween just left of and below the given point, swinging across 18 by 14
 		// units.
-		fingerBomb.from = new Vector3(vec.x - 148,vec.y-30,fingerBomb.transform.localPosition.z);
-		fingerBomb.to = new Vector3(vec.x - 130,vec.y-16,fingerBomb.transform.localPosition.z);
+		fingerBomb.from = new Vector3(planePos.x - 148,planePos.y-30,fingerBomb.transform.localPosition.z);
+		fingerBomb.to = new Vector3(planePos.x - 130,planePos.y-16,fingerBomb.transform.localPosition.z);
 		fingerBomb.gameObject.SetActive(true);
 	}
 	
-	void fingerUpComplete(Vector3 vec1){
-		fingerUp.GetComponent<TweenPosition>().from = new Vector3(vec1.x - 148,vec1.y+100,fingerUp.transform.localPosition.z);
-		fingerUp.GetComponent<TweenPosition>().to = new Vector3(vec1.x - 130,vec1.y+86,fingerUp.transform.localPosition.z);		
+	void fingerUpComplete(Vector3 planePos){
+		fingerUp.GetComponent<TweenPosition>().from = new Vector3(planePos.x - 148,planePos.y+100,fingerUp.transform.localPosition.z);
+		fingerUp.GetComponent<TweenPosition>().to = new Vector3(planePos.x - 130,planePos.y+86,fingerUp.transform.localPosition.z);		
 		fingerUp.gameObject.SetActive(true);
 		Debug.Log("ELSANO : upcomplete  "+ fingerUp.activeSelf);
 		Debug.Log("ELSANO : upcomplete  "+fingerUp.name +" >" + fingerUp.transform.parent);

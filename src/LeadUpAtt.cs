@@ -301,23 +301,23 @@ public class LeadUpAtt : MonoBehaviour
     /// Lights the first 5 - value level sprites, so 3 remaining lights two. The price label uses
     /// the same Damonds index as CanChangeValue.
     /// </summary>
-    void ChangeUpShow(UISprite[] array, UISprite[] array1, UISprite _max, UILabel _label, UILabel _label2,int _value)
+    void ChangeUpShow(UISprite[] levelSprites, UISprite[] addButtons, UISprite _max, UILabel _label, UILabel _fullLabel,int _value)
 	{
         diamondLabel.text = "d" + UIManager.diamond.ToString();
         coinsLabel.text = "c" + UIManager.golds;
-        for (int i = 0;i < array.Length;i++)
+        for (int i = 0;i < levelSprites.Length;i++)
 		{
 			if(i < 5 - _value)
 			{
-                array[i].enabled = true;
+                levelSprites[i].enabled = true;
 			}
 			else
 			{
-                array[i].enabled = false;
+                levelSprites[i].enabled = false;
 			}
 		}
 
-		_label2.text = "d" + PCManager.PCManagerScript.pc[curPlane].fullDiamond.ToString();
+		_fullLabel.text = "d" + PCManager.PCManagerScript.pc[curPlane].fullDiamond.ToString();
         // The max marker stays hidden unless no steps remain.
         _max.alpha = 0.0f;
 		if(_value >= 3)
@@ -336,15 +336,15 @@ public class LeadUpAtt : MonoBehaviour
         else if (_value <= 0)
         {
             _label.text = string.Empty;
-            _label2.text = string.Empty;
+            _fullLabel.text = string.Empty;
             _max.alpha = 1.0f;
 
             // At max, each button is dimmed and its parent's collider is disabled, so further
             // clicks cannot reach it.
-            for (int m = 0; m < array1.Length; m++)
+            for (int m = 0; m < addButtons.Length; m++)
             {
-                array1[m].alpha = 0.3f;
-                array1[m].transform.parent.GetComponent<BoxCollider>().enabled = false;
+                addButtons[m].alpha = 0.3f;
+                addButtons[m].transform.parent.GetComponent<BoxCollider>().enabled = false;
             }
         }
     }

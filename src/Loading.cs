@@ -8,7 +8,7 @@ using System.Collections;
 public class Loading : MonoBehaviour {
 	
 	public Transform load;
-	private bool loodSuccend;
+	private bool loadSucceeded;
 	public GameObject startObj;
 	public UISprite sprite_start;
 	public UITexture texture_load;
@@ -47,8 +47,8 @@ public class Loading : MonoBehaviour {
 		if(curButton == "init"){
 			return;	
 		}
-		if(curButton == "Start"&&UIManager.UIFocus==string.Empty && loodSuccend ){
-			loodSuccend = false;
+		if(curButton == "Start"&&UIManager.UIFocus==string.Empty && loadSucceeded ){
+			loadSucceeded = false;
 			// Past level 9 there is no further level scene; it returns to the main menu with the
 			// menu camera posed.
 			if(UIManager.curLevelID+1 > 9){
@@ -78,9 +78,9 @@ public class Loading : MonoBehaviour {
 		curButton = name;
 		// Acts only once the scene has loaded; the flag is cleared first so a second Start call
 		// cannot run the switch again.
-		if(name == "Start" && loodSuccend){
+		if(name == "Start" && loadSucceeded){
 			CancelInvoke("ChangeText");
-			loodSuccend = false;
+			loadSucceeded = false;
 			if(UIManager.curLevelID+1 > 9){
 				
 				Destroy(this.gameObject);
@@ -113,7 +113,7 @@ public class Loading : MonoBehaviour {
 		// only single-digit numbers fit this name.
 		async = Application.LoadLevelAsync("GameScene0"+(UIManager.curLevelID+1));
 		yield return async;
-		loodSuccend = true;
+		loadSucceeded = true;
 		// Starts the level as soon as loading finishes, with no press needed.
 		ButtonMessage("Start");
 		UIManager.isClickButton = false;
@@ -121,7 +121,7 @@ public class Loading : MonoBehaviour {
 	IEnumerator Return(){
 		async = Application.LoadLevelAsync("Null");
 		yield return async;
-		loodSuccend = true;
+		loadSucceeded = true;
 		Time.timeScale = 0;
 		NGUITools.SetActive(startObj,true);
 		

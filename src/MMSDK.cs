@@ -240,12 +240,12 @@ public class MMSDK : MonoBehaviour {
             print(code);
         }
     }
-    private void SimType(string type) {
-        MM.SimType = type;
-        if (type.Equals("3")) {
+    private void SimType(string simType) {
+        MM.SimType = simType;
+        if (simType.Equals("3")) {
             UIManager.packageStates = 0;
         }
-        print("sim："+type);
+        print("sim："+simType);
     }
 
     private void tradeID(string id) {

@@ -84,12 +84,12 @@ public class Npc : MonoBehaviour {
 		gunAxis.rotation = Quaternion.Slerp(gunAxis.rotation, Quaternion.LookRotation(dir), Time.deltaTime * 5);
 	}
 
-	float a;
+	float angle;
 	Ray ray;
 	public Vector3 Perspective(Vector3 targetPos){
 		ray=new Ray(UIManager.UIManagerScript.gameCameraTrans.position,targetPos-UIManager.UIManagerScript.gameCameraTrans.position);
-		a = Vector3.Angle(ray.direction,Vector3.down);
-		return ray.GetPoint(30/Mathf.Cos(a/180*Mathf.PI));
+		angle = Vector3.Angle(ray.direction,Vector3.down);
+		return ray.GetPoint(30/Mathf.Cos(angle/180*Mathf.PI));
 	}
 
 	void Flash (){

@@ -18,18 +18,18 @@ public class NpcCreate1 : MonoBehaviour {
 	}
 
 	void CreatePlane (){//create a new plane
-		int ii = Random.Range (0, planeList.Length);
-		Transform obj = Instantiate (planeList [ii]) as Transform;
+		int index = Random.Range (0, planeList.Length);
+		Transform obj = Instantiate (planeList [index]) as Transform;
 		obj.parent = thisTransform;
-		obj.localPosition = planeList [ii].position;
-		obj.localRotation = planeList [ii].rotation;
+		obj.localPosition = planeList [index].position;
+		obj.localRotation = planeList [index].rotation;
 	}
 	void CreatePlane1 (){//create a new plane
-		int ii = Random.Range (0, planeList1.Length);
-		Transform obj = Instantiate (planeList1 [ii]) as Transform;
+		int index = Random.Range (0, planeList1.Length);
+		Transform obj = Instantiate (planeList1 [index]) as Transform;
 		obj.parent = thisTransform;
-		obj.localPosition = planeList1 [ii].position;
-		obj.localRotation = planeList1[ii].rotation;
+		obj.localPosition = planeList1 [index].position;
+		obj.localRotation = planeList1[index].rotation;
 	}
 
 }

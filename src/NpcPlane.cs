@@ -117,15 +117,15 @@ public class NpcPlane : MonoBehaviour {
 		} 
 	}
 
-	float a;
+	float angle;
 	Ray ray;
 	public Vector3 Perspective(Vector3 targetPos){//射向圆投影点
 		ray=new Ray(UIManager.UIManagerScript.gameCameraTrans.position,targetPos-UIManager.UIManagerScript.gameCameraTrans.position);
 
-		a = Vector3.Angle(ray.direction,Vector3.down);//射线方向 和世界朝向下 夹角
+		angle = Vector3.Angle(ray.direction,Vector3.down);//射线方向 和世界朝向下 夹角
 		// Picks the point on the camera ray 30 units below the camera: 30/cos(angle from down). At
 		// 60° the distance is 60.
-		return ray.GetPoint(30/Mathf.Cos(a/180*Mathf.PI));//拿到射线上一点
+		return ray.GetPoint(30/Mathf.Cos(angle/180*Mathf.PI));//拿到射线上一点
 	}
 	
 	void Flash (){//flash

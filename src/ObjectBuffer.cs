@@ -74,16 +74,16 @@ public class ObjectBuffer : MonoBehaviour {
 	/// Returns null for a prefab with no registered pool. The object is activated only after its
 	/// pose is set.
 	/// </summary>
-	public static GameObject InstantiateObject(GameObject objectIndex, Vector3 pos ,Quaternion mRotation){
+	public static GameObject InstantiateObject(GameObject prefab, Vector3 pos ,Quaternion mRotation){
 		GameObject obj = null;
-        if (hash.ContainsKey(objectIndex)) {
-			obj = objectBuffer.buffer[(int)hash[objectIndex]].GetGameObject();
+        if (hash.ContainsKey(prefab)) {
+			obj = objectBuffer.buffer[(int)hash[prefab]].GetGameObject();
             obj.transform.position = pos;
             obj.transform.rotation = mRotation;
 			obj.SetActiveRecursively(true);
         }
         else {
-            print(objectIndex + " is null");
+            print(prefab + " is null");
 		}
         return obj;
 	}

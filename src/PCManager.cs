@@ -112,10 +112,10 @@ public class PCManager : MonoBehaviour {
                 Debug.Log("YW : 11");
                 Time.timeScale = 0;
                 DestroyBullet();
-                pcpos = GameObject.Find("_TimeScaleMenu");
-                uiup = GameObject.Find("Guide(Clone)");
-                if (pcpos)pcpos.SetActive(false);
-                if (uiup) uiup.SetActive(false);
+                timeScaleMenu = GameObject.Find("_TimeScaleMenu");
+                guideObj = GameObject.Find("Guide(Clone)");
+                if (timeScaleMenu)timeScaleMenu.SetActive(false);
+                if (guideObj) guideObj.SetActive(false);
                 pcPosition = pcObj.localPosition;
                 Instantiate(exp,pcObj.position , Quaternion.identity);
                 // Only z changes. Update lerps it back to the saved pcPosition while guidedeath is
@@ -125,8 +125,8 @@ public class PCManager : MonoBehaviour {
             }
         }
     }
-    GameObject pcpos;
-    GameObject uiup;
+    GameObject timeScaleMenu;
+    GameObject guideObj;
     bool guidedeath = false;
     Vector3 pcPosition;
     float deathTime = 0;
@@ -149,10 +149,10 @@ public class PCManager : MonoBehaviour {
         time = 0;
         isStartTime = true;
     }
-    bool flag = true;
-    bool firstTyoe = true;
+    bool guideAgainPending = true;
+    bool firstType = true;
     void UpdateGuideAgain() {
-        if (flag)
+        if (guideAgainPending)
         {
             isStartTime = false;
 
@@ -165,7 +165,7 @@ public class PCManager : MonoBehaviour {
             gameRunObj.SendMessage("fingerUpPos" ,SendMessageOptions.RequireReceiver);
             gameRunObj.SendMessage("showButtonUp", SendMessageOptions.RequireReceiver);
             YWTest.str += " 44 ;";
-            flag = false;
+            guideAgainPending = false;
         }
 
     }
@@ -186,8 +186,8 @@ public class PCManager : MonoBehaviour {
             {
                 guidedeath = false;
                 deathTime = 0;
-                if (pcpos) pcpos.SetActive(true);
-                if (uiup) uiup.SetActive(true);
+                if (timeScaleMenu) timeScaleMenu.SetActive(true);
+                if (guideObj) guideObj.SetActive(true);
                 blood = 100;
             }
             // Keeps running even on the frame the flag clears, so the last step still happens.
@@ -200,7 +200,7 @@ public class PCManager : MonoBehaviour {
         }
 
         // time only grows after StartTime; 0.75 s after the tutorial shooting starts, the
-        // finger-up prompt runs once, guarded by flag.
+        // finger-up prompt runs once, guarded by guideAgainPending.
         if (time >= 0.75f && UIManager.UIManagerScript.currentGuiType == GuideType.fingerUpAnimation) {
            
             UpdateGuideAgain();
@@ -256,7 +256,7 @@ public class PCManager : MonoBehaviour {
                             UIManager.UIManagerScript.currentGuiType == GuideType.fingerMoveAnimation)
                         {
                             pc[currentPC].fireType = 1;
-                            firstTyoe = false;
+                            firstType = false;
                         }
                     }
                     ChangeFireLevel(pcCtrl, pc[currentPC].fireLevel, pc[currentPC].fireType);

@@ -13,7 +13,7 @@ public class Props : MonoBehaviour {
 	private bool startMove;
 	private Transform thisTransform;
 	private float timeStart;
-    private float D1;
+    private float pulseScale;
     private float t;
     private int fireIndex;
     
@@ -94,8 +94,8 @@ public class Props : MonoBehaviour {
     //类型1动画
     private void PropMove1() {
         // Oscillates between 0 and 2, completing a full cycle every 2 seconds.
-        D1 = Mathf.PingPong(Time.time * 2,2);
-        props[0].localScale = new Vector3(D1, 1, D1);
+        pulseScale = Mathf.PingPong(Time.time * 2,2);
+        props[0].localScale = new Vector3(pulseScale, 1, pulseScale);
         props[1].Rotate(Vector3.forward * Time.deltaTime * 150);
         props[2].Rotate(Vector3.right * Time.deltaTime * 150);
         props[3].Rotate(Vector3.up * Time.deltaTime * 150);

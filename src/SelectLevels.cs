@@ -54,7 +54,7 @@ public class SelectLevels : MonoBehaviour
 #region 钻石动画
 
 	private int curDiamonds;
-	private int d;
+	private int diamondStep;
 	private float DiamondsTime;
 	
 #endregion
@@ -457,7 +457,7 @@ public class SelectLevels : MonoBehaviour
 		writeOverIsCanClickButton = false;
 
 		
-		StartCoroutine(coroutineFunction());
+		StartCoroutine(TypeLevelText());
 		LevelLabelText[0].text = title[UIManager.curLevelID];
 
 	}
@@ -468,7 +468,7 @@ public class SelectLevels : MonoBehaviour
 	}
 
 	
-	private IEnumerator coroutineFunction()
+	private IEnumerator TypeLevelText()
 	{
 		
 		// The arrays are made again on each text change; title must exist before ChangeText reads
@@ -619,9 +619,9 @@ public class SelectLevels : MonoBehaviour
 				DiamondsTime +=  Time.deltaTime*(UIManager.diamond-curDiamonds);
 				if(DiamondsTime>1)
 				{	
-					d=(UIManager.diamond-curDiamonds)/10;
-					if(d<1){d=1;}
-					curDiamonds+=d;
+					diamondStep=(UIManager.diamond-curDiamonds)/10;
+					if(diamondStep<1){diamondStep=1;}
+					curDiamonds+=diamondStep;
 					if(curDiamonds>=UIManager.diamond)
 					{
 						curDiamonds = UIManager.diamond;
@@ -635,9 +635,9 @@ public class SelectLevels : MonoBehaviour
 				DiamondsTime +=  Time.deltaTime*(curDiamonds-UIManager.diamond);
 				if(DiamondsTime>1)
 				{	
-					d=(curDiamonds-UIManager.diamond)/10;
-					if(d<1){d=1;}
-					curDiamonds-=d;
+					diamondStep=(curDiamonds-UIManager.diamond)/10;
+					if(diamondStep<1){diamondStep=1;}
+					curDiamonds-=diamondStep;
 					if(curDiamonds<=UIManager.diamond)
 					{
 						curDiamonds = UIManager.diamond;

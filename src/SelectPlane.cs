@@ -803,9 +803,9 @@ public class SelectPlane : UnityEngine.MonoBehaviour
         UnityEngine.Debug.Log(instensifyFullArrange[0].color);
     }
 
-    private void transparencyArrange(bool judge, int i)
+    private void transparencyArrange(bool isFull, int i)
     {
-        if (judge)
+        if (isFull)
         {
             for (int j = 0; j < instensifyFullArrange.Length; j++)
             {
@@ -1245,20 +1245,20 @@ public class SelectPlane : UnityEngine.MonoBehaviour
     {
         if (i == 1)
         {
-            int a = PCManager.PCManagerScript.pc[curPlane].fireAttFull - PCManager.PCManagerScript.pc[curPlane].fireAtt;
+            int gap = PCManager.PCManagerScript.pc[curPlane].fireAttFull - PCManager.PCManagerScript.pc[curPlane].fireAtt;
             // Steps 0 to 2 (gap 5 to 3) offer coins or diamonds, and steps 3 and 4 (gap 2 and 1)
             // are diamond-only. This matches the branches in ButtonMessage UpGrade01/02/03.
-            if (5 - a <= 2)
+            if (5 - gap <= 2)
             {
-                upLabel01.text = "c" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - a] * 1000 + "ord" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - a];
+                upLabel01.text = "c" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - gap] * 1000 + "ord" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - gap];
             }
-            else if (5 - a == 3 || 5 - a == 4)
+            else if (5 - gap == 3 || 5 - gap == 4)
             {
-                upLabel01.text = "d" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - a];
+                upLabel01.text = "d" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - gap];
             }
             // At the cap both the price and the full-upgrade price are blanked, because nothing is
             // left to buy for this attribute.
-            if (a <= 0)
+            if (gap <= 0)
             {
                 upLabel01.text = string.Empty;
                 PowerfulUpgradeLabel[0].text = string.Empty;
@@ -1266,16 +1266,16 @@ public class SelectPlane : UnityEngine.MonoBehaviour
         }
         if (i == 2)
         {
-            int a = PCManager.PCManagerScript.pc[curPlane].dodgeAttFull - PCManager.PCManagerScript.pc[curPlane].dodgeAtt;
-            if (5 - a <= 2)
+            int gap = PCManager.PCManagerScript.pc[curPlane].dodgeAttFull - PCManager.PCManagerScript.pc[curPlane].dodgeAtt;
+            if (5 - gap <= 2)
             {
-                upLabel02.text = "c" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - a] * 1000 + "ord" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - a];
+                upLabel02.text = "c" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - gap] * 1000 + "ord" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - gap];
             }
-            else if (5 - a == 3 || 5 - a == 4)
+            else if (5 - gap == 3 || 5 - gap == 4)
             {
-                upLabel02.text = "d" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - a];
+                upLabel02.text = "d" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - gap];
             }
-            if (a <= 0)
+            if (gap <= 0)
             {
                 PowerfulUpgradeLabel[1].text = string.Empty;
                 upLabel02.text = string.Empty;
@@ -1283,16 +1283,16 @@ public class SelectPlane : UnityEngine.MonoBehaviour
         }
         if (i == 3)
         {
-            int a = PCManager.PCManagerScript.pc[curPlane].armorAttFull - PCManager.PCManagerScript.pc[curPlane].armorAtt;
-            if (5 - a <= 2)
+            int gap = PCManager.PCManagerScript.pc[curPlane].armorAttFull - PCManager.PCManagerScript.pc[curPlane].armorAtt;
+            if (5 - gap <= 2)
             {
-                upLabel03.text = "c" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - a] * 1000 + "ord" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - a];
+                upLabel03.text = "c" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - gap] * 1000 + "ord" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - gap];
             }
-            else if (5 - a == 3 || 5 - a == 4)
+            else if (5 - gap == 3 || 5 - gap == 4)
             {
-                upLabel03.text = "d" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - a];
+                upLabel03.text = "d" + PCManager.PCManagerScript.pc[curPlane].Damonds[5 - gap];
             }
-            if (a <= 0)
+            if (gap <= 0)
             {
                 upLabel03.text = string.Empty;
                 PowerfulUpgradeLabel[2].text = string.Empty;
@@ -1593,10 +1593,10 @@ public class SelectPlane : UnityEngine.MonoBehaviour
     {
         if (logicPrefab)
         {
-            UnityEngine.GameObject entPrefab = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(logicPrefab);
-            entPrefab.transform.parent = UIManager.UIManagerScript.uiParent;
-            entPrefab.transform.localScale = UnityEngine.Vector3.one;
-            entPrefab.transform.localPosition = UnityEngine.Vector3.zero + new UnityEngine.Vector3(0f, 0, -560);
+            UnityEngine.GameObject logic = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(logicPrefab);
+            logic.transform.parent = UIManager.UIManagerScript.uiParent;
+            logic.transform.localScale = UnityEngine.Vector3.one;
+            logic.transform.localPosition = UnityEngine.Vector3.zero + new UnityEngine.Vector3(0f, 0, -560);
         }
     }
 }

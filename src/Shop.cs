@@ -107,9 +107,9 @@ public class Shop : MonoBehaviour {
 	
 	void ChangeDiamond()
 	{
-		GameObject ducan = GameObject.Find("SelectPlane_new(Clone)");
-		if(ducan != null) {
-			ducan.SendMessage("ChangeDiamond" , SendMessageOptions.RequireReceiver);
+		GameObject selectPlane = GameObject.Find("SelectPlane_new(Clone)");
+		if(selectPlane != null) {
+			selectPlane.SendMessage("ChangeDiamond" , SendMessageOptions.RequireReceiver);
 		}
 	}
 	

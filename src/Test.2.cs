@@ -4,8 +4,8 @@ public class Test : MonoBehaviour
 {
     bool isBegan;
     GameObject texture0;
-    int cou1, cou2;
-    string str1 = string.Empty;
+    int beganCount, endedCount;
+    string phaseText = string.Empty;
     Vector3 currentPosition = Vector3.zero;
     Vector3 deltaPosition = Vector3.zero;
 	void Start()
@@ -21,16 +21,16 @@ public class Test : MonoBehaviour
         {
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
-                cou1++;
+                beganCount++;
                 isBegan = true;
                 // Texture0 is hidden while a touch is held and must exist at Start.
                 texture0.SetActive(false);
-                str1 = "Began";
+                phaseText = "Began";
                 currentPosition = Input.GetTouch(0).position;
             }
             else if (Input.GetTouch(0).phase == TouchPhase.Moved)
             {
-                str1 = "Moved";
+                phaseText = "Moved";
                 // Measured from the position stored at the last Began or Moved frame: (120,40)
                 // then (130,35) gives (10,-5).
                 deltaPosition = Input.GetTouch(0).position - (Vector2)currentPosition;
@@ -42,10 +42,10 @@ public class Test : MonoBehaviour
             }
             else if (Input.GetTouch(0).phase == TouchPhase.Ended)
             {
-                cou2++;
+                endedCount++;
                 isBegan = false;
                 texture0.SetActive(true);
-                str1 = "Ended";
+                phaseText = "Ended";
                 deltaPosition = Vector3.zero;
             }
         }
@@ -75,15 +75,15 @@ public class Test : MonoBehaviour
     {
         GUILayout.Label(Input.touchCount.ToString());
         GUILayout.Label(deltaPosition.ToString());
-        GUILayout.Label("KT : " + str1);
+        GUILayout.Label("KT : " + phaseText);
         GUILayout.Label("KT : " + isBegan);
         // Began and Ended counts; a difference means a touch began without reaching Ended.
-        GUILayout.Label(cou1 + " == " + cou2);
+        GUILayout.Label(beganCount + " == " + endedCount);
         if (Input.touchCount > 0)
         {
             GUILayout.Label(Input.GetTouch(0).phase.ToString());
         }
         
-        GUI.Label(new Rect(250, 0, 1000, 1000), str1);
+        GUI.Label(new Rect(250, 0, 1000, 1000), phaseText);
     }
 }

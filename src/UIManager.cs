@@ -276,10 +276,10 @@ public class UIManager : MonoBehaviour
 	
 	public void InsUnlockLevels()
 	{
-		GameObject selectLevels = Instantiate(unlockLevelsObj) as GameObject;
-		selectLevels.transform.parent = uiParent;
-		selectLevels.transform.localPosition = new Vector3(0, 0, -10);
-		selectLevels.transform.localScale = Vector3.one;
+		GameObject unlockLevels = Instantiate(unlockLevelsObj) as GameObject;
+		unlockLevels.transform.parent = uiParent;
+		unlockLevels.transform.localPosition = new Vector3(0, 0, -10);
+		unlockLevels.transform.localScale = Vector3.one;
 		
 	}
 	public static bool isRequireSlow=true;

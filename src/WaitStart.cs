@@ -42,10 +42,10 @@ public class WaitStart : MonoBehaviour {
 	/// </summary>
 	void QuitGame() {
 
-		GameObject obj = (GameObject)Instantiate (quitPrefab);
-		obj.transform.parent = UIManager.UIManagerScript.uiParent;
-		obj.transform.localScale = Vector3.one;
-		obj.transform.localPosition = new Vector3(0, 0, -200);
+		GameObject quitPanel = (GameObject)Instantiate (quitPrefab);
+		quitPanel.transform.parent = UIManager.UIManagerScript.uiParent;
+		quitPanel.transform.localScale = Vector3.one;
+		quitPanel.transform.localPosition = new Vector3(0, 0, -200);
 	}
 	
 	/// <summary>

@@ -16,10 +16,10 @@ public class fps : MonoBehaviour
 		float realtimeSinceStartup = Time.realtimeSinceStartup;
 		if (realtimeSinceStartup > this.lastInterval + this.updateInterval)
 		{
-			float num = this.frames / (realtimeSinceStartup - this.lastInterval);
+			float framesPerSecond = this.frames / (realtimeSinceStartup - this.lastInterval);
 			// The floor avoids dividing by zero.
-			float num2 = 1000f / Mathf.Max(num, 1E-05f);
-			this.a.text = num2.ToString("f1") + "ms " + num.ToString("f2") + "FPS";
+			float msPerFrame = 1000f / Mathf.Max(framesPerSecond, 1E-05f);
+			this.a.text = msPerFrame.ToString("f1") + "ms " + framesPerSecond.ToString("f2") + "FPS";
 			this.frames = 0f;
 			this.lastInterval = realtimeSinceStartup;
 		}

@@ -80,11 +80,11 @@ public class YWTest : MonoBehaviour
 		if ( Input.GetKeyDown(KeyCode.L) )
 		{
 			UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.SelectPlane);
-		    GameObject selectPlanel = GameObject.Find ("SelectPlane_new(Clone)");
+		    GameObject selectPlane = GameObject.Find ("SelectPlane_new(Clone)");
 			TweenPosition twPos = GameObject.Find("SelectPlane_new(Clone)/AddAttPanel/AddAttPanel").GetComponent<TweenPosition>();
 			// Shortened before "Buy" is sent, so the panel tween finishes almost at once.
 			twPos.duration = 0.05f;
-			selectPlanel.SendMessage("ButtonMessage","Buy",  SendMessageOptions.DontRequireReceiver);
+			selectPlane.SendMessage("ButtonMessage","Buy",  SendMessageOptions.DontRequireReceiver);
 			Debug.Log("ELSANO   : L");
 		}
 	}
