@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 /// <summary>
 /// Purchase dialog whose layout and product depend on UIManager.BillingState, which is reset to 0
 /// whenever this object is destroyed.
@@ -14,12 +13,6 @@ public class Billing : MonoBehaviour
     public GameObject state1;
     public GameObject state2;
     private string curButton = "init";
-    private static Dictionary<string, int> dw = new Dictionary<string, int>
-	{
-		{"back", 0},
-		{"back1", 1},
-		{"Buy", 2}
-	};
     private void Start()
     {
         transform.localPosition = new Vector3(0, 0, -600);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 /// <summary>
 /// Game-over screen that runs on real time, since Start sets Time.timeScale to 0; it offers a paid
 /// revive, a countdown to restart, and a return to plane selection.
@@ -25,17 +24,6 @@ public class GameFail : IgnoreTimeScale
     private float addTime;
     private bool changeSprite;
     private AsyncOperation async;
-    private static Dictionary<string, int> dx = new Dictionary<string, int>
-	{
-		{"Restart", 0},
-		{"Resurgence", 1},
-		{"Return", 2}
-	};
-    private static Dictionary<string, int> dy = new Dictionary<string, int>
-	{
-		{"Buy", 0},
-		{"Return1", 1}
-	};
     private void Start()
     {
         plane.SetActive(true);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 /// <summary>
 /// Path-driven plane that spins its wheels and, on death, either falls (30%) or vanishes (70%).
 /// </summary>
@@ -98,7 +97,5 @@ public class NpcPlane01 : NpcPlane {
 			state = "destroy1";
 		}
 	}
-	
-	
-	static Dictionary<string,int> dp;
+
 }

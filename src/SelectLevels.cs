@@ -160,7 +160,7 @@ public class SelectLevels : MonoBehaviour
 					GameObject newLevelLock = (GameObject)Object.Instantiate(FunctionEnable);
 					newLevelLock.transform.parent = UIManager.UIManagerScript.uiParent;
 					newLevelLock.transform.localScale = Vector3.one;
-					newLevelLock.transform.localPosition = Vector3.zero + new Vector3(0, 0, -560f);
+					newLevelLock.transform.localPosition = new Vector3(0, 0, -560f);
 				}
 				return;
 			}
@@ -182,7 +182,7 @@ public class SelectLevels : MonoBehaviour
 				GameObject newLevelLock = (GameObject)Object.Instantiate(FunctionEnable);
 				newLevelLock.transform.parent = UIManager.UIManagerScript.uiParent;
 				newLevelLock.transform.localScale = Vector3.one;
-				newLevelLock.transform.localPosition = Vector3.zero + new Vector3(0, 0, -560f);
+				newLevelLock.transform.localPosition = new Vector3(0, 0, -560f);
 
 			}
 			break;
@@ -227,7 +227,7 @@ public class SelectLevels : MonoBehaviour
 				GameObject newLevelLock = (GameObject)Object.Instantiate(FunctionEnable);
 				newLevelLock.transform.parent = UIManager.UIManagerScript.uiParent;
 				newLevelLock.transform.localScale = Vector3.one;
-				newLevelLock.transform.localPosition = Vector3.zero + new Vector3(0, 0, -560f);
+				newLevelLock.transform.localPosition = new Vector3(0, 0, -560f);
 
 			}
 			break;
@@ -646,10 +646,6 @@ public class SelectLevels : MonoBehaviour
 					goldsAndDiamond[1].text = "d" + curDiamonds;
 				}
 			}
-		}
-		else
-		{
-			return;
 		}
 	}
 }

@@ -364,9 +364,6 @@ public class SelectPlane : UnityEngine.MonoBehaviour
                 }
             }
         }
-        else
-        {
-        }
     }
 
     private void ChangeDiamond()
@@ -413,9 +410,6 @@ public class SelectPlane : UnityEngine.MonoBehaviour
                     diamondLabel.text = "d" + curDiamonds;
                 }
             }
-        }
-        else
-        {
         }
     }
 
@@ -488,24 +482,15 @@ public class SelectPlane : UnityEngine.MonoBehaviour
                 ButtonMessage("Deblocking");
             }
         }
-        if (PCManager.PCManagerScript.pc[curPlane].fireAtt >= PCManager.PCManagerScript.pc[curPlane].fireAttFull)
-        {
-        }
-        else
+        if (PCManager.PCManagerScript.pc[curPlane].fireAtt < PCManager.PCManagerScript.pc[curPlane].fireAttFull)
         {
             NGUITools.SetActive(addAttButton[0], true);
         }
-        if (PCManager.PCManagerScript.pc[curPlane].dodgeAtt >= PCManager.PCManagerScript.pc[curPlane].dodgeAttFull)
-        {
-        }
-        else
+        if (PCManager.PCManagerScript.pc[curPlane].dodgeAtt < PCManager.PCManagerScript.pc[curPlane].dodgeAttFull)
         {
             NGUITools.SetActive(addAttButton[1], true);
         }
-        if (PCManager.PCManagerScript.pc[curPlane].armorAtt >= PCManager.PCManagerScript.pc[curPlane].armorAttFull)
-        {
-        }
-        else
+        if (PCManager.PCManagerScript.pc[curPlane].armorAtt < PCManager.PCManagerScript.pc[curPlane].armorAttFull)
         {
             NGUITools.SetActive(addAttButton[2], true);
         }
@@ -1132,9 +1117,6 @@ public class SelectPlane : UnityEngine.MonoBehaviour
                             }
                             UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.Billing);
                         }
-                        if (PCManager.PCManagerScript.pc[curPlane].fireAtt >= PCManager.PCManagerScript.pc[curPlane].fireAttFull)
-                        {
-                        }
                     }
                 }
                 break;
@@ -1176,10 +1158,6 @@ public class SelectPlane : UnityEngine.MonoBehaviour
                     }
                     UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.Billing);
                 }
-                if (PCManager.PCManagerScript.pc[curPlane].dodgeAtt >= PCManager.PCManagerScript.pc[curPlane].dodgeAttFull)
-                {
-                    break;
-                }
                 break;
             case "UpGrade03":
                 if (PCManager.PCManagerScript.pc[curPlane].armorAttFull - PCManager.PCManagerScript.pc[curPlane].armorAtt == 1)
@@ -1218,10 +1196,6 @@ public class SelectPlane : UnityEngine.MonoBehaviour
                         UIManager.BillingState = 2;
                     }
                     UIManager.UIManagerScript.UpdateMenu(UIManager.UISTATE.Billing);
-                }
-                if (PCManager.PCManagerScript.pc[curPlane].armorAtt >= PCManager.PCManagerScript.pc[curPlane].armorAttFull)
-                {
-                    break;
                 }
                 break;
             case "PowerfulUpgrade1":
@@ -1596,7 +1570,7 @@ public class SelectPlane : UnityEngine.MonoBehaviour
             UnityEngine.GameObject logic = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(logicPrefab);
             logic.transform.parent = UIManager.UIManagerScript.uiParent;
             logic.transform.localScale = UnityEngine.Vector3.one;
-            logic.transform.localPosition = UnityEngine.Vector3.zero + new UnityEngine.Vector3(0f, 0, -560);
+            logic.transform.localPosition = new UnityEngine.Vector3(0f, 0, -560);
         }
     }
 }

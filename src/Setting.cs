@@ -121,8 +121,7 @@ public class Setting: MonoBehaviour {
 	/// panel. Any other value hands control back to preUIState's menu and destroys this panel.
 	/// </summary>
 	void AnimaFinish () {
-		if (curButton == "init") {
-		} else {
+		if (curButton != "init") {
 			if (UIManager.UIManagerScript.currentMenu[(int)UIManager.UIManagerScript.preUIState].menu) {
 				UIManager.UIManagerScript.currentMenu[(int)UIManager.UIManagerScript.preUIState].menu.SendMessage("ChangeAnima");
 			} else {
