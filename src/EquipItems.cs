@@ -19,7 +19,7 @@ public class EquipItems : MonoBehaviour
 			InvEquipment equip = GetComponent<InvEquipment>();
 			if (equip == null) equip = gameObject.AddComponent<InvEquipment>();
 			// Integer Random.Range excludes the upper bound, so quality falls in 0 to 11.
-			int max = 12;
+			int max = (int)InvGameItem.Quality._LastDoNotUse;
 
 			// Assign all items
 			for (int i = 0, imax = itemIDs.Length; i < imax; ++i)

@@ -20,7 +20,7 @@ public class EquipRandomItem : MonoBehaviour
 		if (items.Count == 0) return;
 
 		// Create an example equipment item
-		int qualityMax = 12;
+		int qualityMax = (int)InvGameItem.Quality._LastDoNotUse;
 		// The random list index also serves as the item ID. The quality draw ranges over 0 to 11.
 		int iid = Random.Range(0, items.Count);
 		InvBaseItem baseItem = items[iid];

@@ -330,7 +330,7 @@ public class UIManager : MonoBehaviour
         npcBoss = null;
         npcBoss = new Transform[0];
 		
-		for (int i = 0; i < 6; i++) 
+		for (int i = 0; i < enemyNum.Length; i++) 
 		{
             enemyNum[i] = 0;	
 		}
